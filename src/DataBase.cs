@@ -275,6 +275,34 @@ namespace RentaRa
             return null;
         }
 
+        // 带参数查询，参数名不带 @
+        public static DataTable GetDataTable(string sqlstr, string tablename, params SqlParameter[] parameters)
+        {
+            using (SqlConnection conn = new SqlConnection(GetConnStr()))
+            {
+                try
+                {
+                    conn.Open();
+                    SqlCommand cmd = new SqlCommand(sqlstr, conn);
+                    foreach (SqlParameter parameter in parameters)
+                    {
+                        cmd.Parameters.Add(parameter);
+                    }
+                    DataSet dataset = new DataSet();
+                    new SqlDataAdapter(cmd).Fill(dataset, tablename);
+                    return dataset.Tables[tablename];
+                }
+                catch
+                {
+                    return null;
+                }
+                finally
+                {
+                    conn.Close();
+                }
+            }
+        }
+
         public static bool TranExecNonQuery(ArrayList sqlist)
         {
             using (SqlConnection conn = new SqlConnection(GetConnStr()))

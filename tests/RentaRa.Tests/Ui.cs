@@ -1,0 +1,154 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RentaRa.Tests
+{
+    /// <summary>
+    /// Runs test code on one UI thread with a message loop, answers the dialogs and message
+    /// boxes that the program opens, and starts each test on a new database, logged in as admin.
+    /// </summary>
+    static class Ui
+    {
+        static Control s_Invoker;
+        static Exception s_Error;
+
+        static void Init()
+        {
+            if (s_Invoker != null)
+            {
+                return;
+            }
+            Environment.SetEnvironmentVariable("RENTARA_DATA", Path.Combine(Path.GetTempPath(), "rentara-tests-" + Guid.NewGuid().ToString("N")));
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => s_Error = e.Exception;
+                s_Invoker = new Control();
+                s_Invoker.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        /// <summary>Runs the action on the UI thread and rethrows what it or an event handler threw.</summary>
+        public static void Run(Action action)
+        {
+            Init();
+            Exception error = null;
+            s_Invoker.Invoke(new Action(() =>
+            {
+                try { action(); } catch (Exception e) { error = e; }
+            }));
+            error = error ?? s_Error;
+            s_Error = null;
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
+        /// <summary>A new database and a logged-in main window, shown.</summary>
+        public static void Start()
+        {
+            Run(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    f.Dispose();
+                }
+                FrmLogin login = new FrmLogin();
+                login.Show();
+                App.m_DataBase = "t" + Guid.NewGuid().ToString("N");
+                Set(login, "textYgxm", "admin");
+                Set(login, "textDlmm", "admin");
+                Click(login, "btnOk");
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+                App.m_MainForm = new MainForm();
+                App.m_MainForm.Show();
+            });
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Set(Control parent, string name, string text)
+        {
+            Find<Control>(parent, name).Text = text;
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+        }
+
+        /// <summary>Once a form of type T is shown (modal or not), runs the action on it.</summary>
+        public static void When<T>(Action<T> action) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    action(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next message box and counts it in Answered.</summary>
+        public static void Answer(DialogResult result = DialogResult.OK)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    timer.Dispose();
+                    Answered++;
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+        }
+
+        public static int Answered;
+
+        /// <summary>Processes events until the condition holds (at most ten seconds).</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        public static void Exec(string sql)
+        {
+            Assert.True(DataBase.ExecNonQuery(sql), sql);
+        }
+
+        public static string Scalar(string sql)
+        {
+            return DataBase.ExecScalar(sql);
+        }
+    }
+}
