@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
@@ -80,6 +82,32 @@ namespace RentaRa.Tests
             });
         }
 
+        /// <summary>Clicks a function of the main window's tree.</summary>
+        public static void Menu(string text)
+        {
+            TreeView tree = Find<TreeView>(App.m_MainForm, "treeMenu");
+            TreeNode node = Nodes(tree.Nodes).First(n => n.Text == text);
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+        }
+
+        public static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        /// <summary>A private field of a form, such as a menu item or a chart.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>The list control in the main area.</summary>
+        public static ListView MainList()
+        {
+            return Find<ListView>(App.m_MainForm, "listView");
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
@@ -105,7 +133,15 @@ namespace RentaRa.Tests
                 if (form != null)
                 {
                     timer.Dispose();
-                    action(form);
+                    try
+                    {
+                        action(form);
+                    }
+                    catch (Exception error)
+                    {
+                        s_Error = error;
+                        form.Close();
+                    }
                 }
             };
             timer.Start();
