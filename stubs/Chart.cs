@@ -165,21 +165,24 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             ChartArea area = ChartAreas[0];
-            Rectangle plot = new Rectangle(70, 40, Math.Max(10, Width - 100), Math.Max(10, Height - 130));
+            Rectangle plot = new Rectangle(70, 50, Math.Max(10, Width - 100), Math.Max(10, Height - 140));
             int count = 0;
             double max = 0;
+            double min = 0;
             foreach (Series s in Series)
             {
                 count = Math.Max(count, s.Points.Count);
                 foreach (DataPoint p in s.Points)
                 {
                     max = Math.Max(max, p.YValues[0]);
+                    min = Math.Min(min, p.YValues[0]);
                 }
             }
-            if (max <= 0)
+            if (max <= min)
             {
-                max = 1;
+                max = min + 1;
             }
+            float zero = plot.Bottom - (float)(-min / (max - min) * plot.Height);
             // Legend and axis titles
             int lx = plot.Left;
             for (int k = 0; k < Series.Count; k++)
@@ -191,7 +194,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 g.DrawString(Series[k].Name, Font, Brushes.Black, lx + 16, 10);
                 lx += 30 + (int)g.MeasureString(Series[k].Name, Font).Width;
             }
-            g.DrawString(area.Axes[1].Title, Font, Brushes.Black, 4, 20);
+            g.DrawString(area.Axes[1].Title, Font, Brushes.Black, 4, 28);
             g.DrawString(area.Axes[0].Title, Font, Brushes.Black, plot.Right - 60, plot.Bottom + 60);
             // Y axis with grid
             for (int t = 0; t <= 5; t++)
@@ -201,10 +204,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 {
                     g.DrawLine(Pens.Gainsboro, plot.Left, y, plot.Right, y);
                 }
-                g.DrawString((max * t / 5).ToString("0.##"), Font, Brushes.Black, 4, y - 7);
+                g.DrawString((min + (max - min) * t / 5).ToString("0.##"), Font, Brushes.Black, 4, y - 7);
             }
             g.DrawLine(Pens.Black, plot.Left, plot.Top, plot.Left, plot.Bottom);
-            g.DrawLine(Pens.Black, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
+            g.DrawLine(Pens.Black, plot.Left, zero, plot.Right, zero);
             if (count == 0)
             {
                 return;
@@ -236,7 +239,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 for (int i = 0; i < s.Points.Count; i++)
                 {
                     double v = s.Points[i].YValues[0];
-                    float y = plot.Bottom - (float)(v / max * plot.Height);
+                    float y = plot.Bottom - (float)((v - min) / (max - min) * plot.Height);
                     float cx = plot.Left + slot * i + slot / 2;
                     if (s.ChartType == SeriesChartType.Column)
                     {
@@ -244,7 +247,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         float x = plot.Left + slot * i + slot * 0.1f + w * c;
                         using (Brush b = new SolidBrush(ColorOf(k)))
                         {
-                            g.FillRectangle(b, x, y, w, plot.Bottom - y);
+                            g.FillRectangle(b, x, Math.Min(y, zero), w, Math.Abs(zero - y));
                         }
                         cx = x + w / 2;
                     }

@@ -35,17 +35,24 @@ namespace RentaRa.Tests
             Ui.Run(() =>
             {
                 AddLines();
+                for (int i = 0; i < 60; i++)
+                {
+                    Ui.Exec("insert into kf_ordersmx(ddbh,jllx,gdbh,gdmc,gdsl,dtime,flg) values('L" + i + "','日常出库','GD0001','螺丝','1','" + DateTime.Today.ToString("yyyy-MM-dd") + " 13:" + (10 + i / 10) + ":0" + i % 10 + "','1')");
+                }
                 Search("GD0001");
                 ListView list = Ui.MainList();
-                Assert.Equal(new[] { "K1", "K2" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "K1", "K2", "L0" }, list.Items.Cast<ListViewItem>().Take(3).Select(i => i.Text));
                 Assert.Equal("-3", list.Items[1].SubItems[6].Text);
-                Assert.Contains("共2条记录（入库数量：10  出库数量：3）", Ui.Find<Label>(App.m_MainForm, "labelInfo").Text);
+                Assert.Contains("共62条记录（入库数量：10  出库数量：63）", Ui.Find<Label>(App.m_MainForm, "labelInfo").Text);
 
+                list.TopItem = list.Items[30];
                 App.m_MainForm.UpdateSelIndex(1);
                 Ui.Exec("update kf_ordersmx set gdmc='新螺丝' where ddbh='K2'");
                 Ui.Find<ToolStrip>(App.m_MainForm, "toolStrip").Items["btnRefresh"].PerformClick();
                 list = Ui.MainList();
                 Assert.True(list.Items[1].Selected);
+                Assert.Equal(30, list.TopItem.Index);
+                Assert.Equal(62, list.Items.Count);
                 Assert.Equal("新螺丝", list.Items[1].SubItems[4].Text);
             });
         }
