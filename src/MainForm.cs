@@ -119,8 +119,11 @@ namespace RentaRa
             treeMenu.Nodes.Clear();
             TreeNode node = treeMenu.Nodes.Add("库房");
             node.Nodes.Add("查询库房明细");
+            node.Nodes.Add("货物信息");
             node.Nodes.Add("库存月结");
             node = treeMenu.Nodes.Add("行政");
+            node.Nodes.Add("员工信息");
+            node.Nodes.Add("考勤记录");
             node.Nodes.Add("工作日记");
             node.Nodes.Add("统计报表");
             TreeNode grp = node.Nodes.Add("客户分组");
@@ -149,11 +152,20 @@ namespace RentaRa
                 case "查询库房明细":
                     new FrmSearchKfOrderMx().ShowDialog(this);
                     break;
+                case "货物信息":
+                    ShowList("Goods", "select * from kf_goods order by gdbh");
+                    break;
                 case "库存月结":
                     if (MessageBox.Show(this, "确认要进行库存月结?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         App.MonthSettle();
                     }
+                    break;
+                case "员工信息":
+                    ShowList("Employ", "select * from oa_employ order by ygbh");
+                    break;
+                case "考勤记录":
+                    ShowList("KaoQin", "select * from oa_kqdays order by dtime");
                     break;
                 case "工作日记":
                     FrmNote note = new FrmNote(DateTime.Today);
@@ -170,6 +182,17 @@ namespace RentaRa
                     App.BackupDataBase();
                     break;
             }
+        }
+
+        /// <summary>
+        /// 在主区域显示列表
+        /// </summary>
+        private void ShowList(string name, string sql)
+        {
+            ClearAllControls();
+            ViewInfo view = new ViewInfo(name, sql);
+            AddMainControl(view);
+            AddViewInfo(view);
         }
 
         private Control MainControl

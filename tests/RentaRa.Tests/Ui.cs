@@ -35,6 +35,9 @@ namespace RentaRa.Tests
                 Application.ThreadException += (s, e) => s_Error = e.Exception;
                 s_Invoker = new Control();
                 s_Invoker.CreateControl();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => AnswerBoxes();
+                timer.Start();
                 ready.Set();
                 Application.Run();
             });
@@ -42,6 +45,16 @@ namespace RentaRa.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            // Forms are released while the display is still there: their finalizers fail after it.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Run(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    f.Dispose();
+                }
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            });
         }
 
         /// <summary>Runs the action on the UI thread and rethrows what it or an event handler threw.</summary>
@@ -64,6 +77,7 @@ namespace RentaRa.Tests
         /// <summary>A new database and a logged-in main window, shown.</summary>
         public static void Start()
         {
+            s_Answers.Clear();
             Run(() =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
@@ -99,7 +113,30 @@ namespace RentaRa.Tests
         /// <summary>A private field of a form, such as a menu item or a chart.</summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Selects row index of the main list, opens its context menu and clicks the item.</summary>
+        public static void ListMenu(int index, string text)
+        {
+            ListView list = MainList();
+            list.Items[index].Selected = true;
+            ContextMenuStrip menu = Field<ContextMenuStrip>(list.Parent, "contextMenuStrip");
+            typeof(ContextMenuStrip).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+            ToolStripItem item = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+            Assert.True(item.Available, text);
+            item.PerformClick();
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Single();
         }
 
         /// <summary>The list control in the main area.</summary>
@@ -147,21 +184,30 @@ namespace RentaRa.Tests
             timer.Start();
         }
 
-        /// <summary>Answers the next message box and counts it in Answered.</summary>
+        static readonly Queue<DialogResult> s_Answers = new Queue<DialogResult>();
+        static Form s_LastBox;
+
+        /// <summary>Answers the next message box, in the order asked, and counts it in Answered.</summary>
         public static void Answer(DialogResult result = DialogResult.OK)
         {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            lock (s_Answers)
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                if (box != null)
+                s_Answers.Enqueue(result);
+            }
+        }
+
+        static void AnswerBoxes()
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && f != s_LastBox);
+            lock (s_Answers)
+            {
+                if (box != null && s_Answers.Count > 0)
                 {
-                    timer.Dispose();
+                    s_LastBox = box;
                     Answered++;
-                    box.DialogResult = result;
+                    box.DialogResult = s_Answers.Dequeue();
                 }
-            };
-            timer.Start();
+            }
         }
 
         public static int Answered;
