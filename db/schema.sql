@@ -34,7 +34,7 @@ create table kf_sales (htbh varchar(20), htrq varchar(20), htlx varchar(20), khb
 
 create table kf_salesmx (htbh varchar(20), khbh varchar(20), khmc varchar(200), htrq varchar(20),
   gdbh varchar(20), gdmc varchar(100), gdxh varchar(100), gddw varchar(20), gdsl varchar(20),
-  fhsl varchar(20) default '0');
+  fhsl varchar(20) default '0', gddj varchar(20));
 
 create table kf_orders (ddbh varchar(20), jllx varchar(20), htbh varchar(20), khbh varchar(20),
   khmc varchar(200), htrq varchar(20), cwdh varchar(20) default '', hjje varchar(20), ygxm varchar(50),

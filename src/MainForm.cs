@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -117,10 +116,19 @@ namespace RentaRa
         {
             treeMenu.BeginUpdate();
             treeMenu.Nodes.Clear();
-            TreeNode node = treeMenu.Nodes.Add("库房");
+            TreeNode node = treeMenu.Nodes.Add("销售");
+            node.Nodes.Add("查询销售合同");
+            node.Nodes.Add("查询销售明细");
+            node = treeMenu.Nodes.Add("采购");
+            node.Nodes.Add("查询采购合同");
+            node = treeMenu.Nodes.Add("库房");
             node.Nodes.Add("查询库房明细");
             node.Nodes.Add("货物信息");
             node.Nodes.Add("库存月结");
+            node = treeMenu.Nodes.Add("财务");
+            node.Nodes.Add("查询收付记录");
+            node.Nodes.Add("待结算销售合同");
+            node.Nodes.Add("待结算采购合同");
             node = treeMenu.Nodes.Add("行政");
             node.Nodes.Add("员工信息");
             node.Nodes.Add("考勤记录");
@@ -149,6 +157,24 @@ namespace RentaRa
             }
             switch (e.Node.Text)
             {
+                case "查询销售合同":
+                    new FrmSearchSalePact().ShowDialog(this);
+                    break;
+                case "查询销售明细":
+                    new FrmSearchSalePactMx().ShowDialog(this);
+                    break;
+                case "查询采购合同":
+                    new FrmSearchBuyPact().ShowDialog(this);
+                    break;
+                case "查询收付记录":
+                    new FrmSearchPayment().ShowDialog(this);
+                    break;
+                case "待结算销售合同":
+                    new FrmCwSearchSalePact().ShowDialog(this);
+                    break;
+                case "待结算采购合同":
+                    new FrmCwSearchBuyPact().ShowDialog(this);
+                    break;
                 case "查询库房明细":
                     new FrmSearchKfOrderMx().ShowDialog(this);
                     break;
@@ -312,17 +338,12 @@ namespace RentaRa
         /// </summary>
         public List<DataRow> GetSelectedRows(string name)
         {
-            List<DataRow> rows = new List<DataRow>();
             ListView listView = CallMain("GetListView") as ListView;
             if (listView != null && MainControl.Name == name)
             {
-                IList items = listView.CheckBoxes ? (IList)listView.CheckedItems : listView.SelectedItems;
-                foreach (ListViewItem item in items)
-                {
-                    rows.Add(item.Tag as DataRow);
-                }
+                return RentaRa.Controls.ListBase.CheckedOrSelected(listView);
             }
-            return rows;
+            return new List<DataRow>();
         }
     }
 }

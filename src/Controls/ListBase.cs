@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -45,7 +47,16 @@ namespace RentaRa.Controls
         /// <summary>
         /// 右键菜单打开前按选中行设置菜单项，没有选中行时 row 为 null
         /// </summary>
-        protected abstract void SetMenu(DataRow row);
+        protected virtual void SetMenu(DataRow row)
+        {
+        }
+
+        /// <summary>
+        /// 左键单击一行，子类可在子窗口显示该行的详细信息
+        /// </summary>
+        protected virtual void RowClick(DataRow row)
+        {
+        }
 
         protected void AddColumn(string text, int width)
         {
@@ -72,6 +83,30 @@ namespace RentaRa.Controls
         public ListView GetListView()
         {
             return listView;
+        }
+
+        public void ViewCheckBox()
+        {
+            listView.CheckBoxes = !listView.CheckBoxes;
+        }
+
+        public List<DataRow> GetSelectedRows()
+        {
+            return CheckedOrSelected(listView);
+        }
+
+        /// <summary>
+        /// 显示复选框时为勾选的行，否则为选中的行
+        /// </summary>
+        public static List<DataRow> CheckedOrSelected(ListView listView)
+        {
+            List<DataRow> rows = new List<DataRow>();
+            IList items = listView.CheckBoxes ? (IList)listView.CheckedItems : listView.SelectedItems;
+            foreach (ListViewItem item in items)
+            {
+                rows.Add(item.Tag as DataRow);
+            }
+            return rows;
         }
 
         public void RefreshListView()
@@ -171,6 +206,7 @@ namespace RentaRa.Controls
 
         private void listView_MouseDown(object sender, MouseEventArgs e)
         {
+            App.m_MainForm.ClearSubControl();
             ListViewItem item = listView.HitTest(listView.PointToClient(Cursor.Position)).Item;
             if (item != null)
             {
@@ -182,9 +218,17 @@ namespace RentaRa.Controls
                 listView.SelectedItems.Clear();
                 App.m_MainForm.UpdateSelIndex(-1);
             }
-            if (e.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right && contextMenuStrip.Items.Count > 0)
             {
                 contextMenuStrip.Show(Control.MousePosition.X, Control.MousePosition.Y);
+            }
+        }
+
+        private void listView_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && SelectedRow != null)
+            {
+                RowClick(SelectedRow);
             }
         }
 
@@ -256,6 +300,7 @@ namespace RentaRa.Controls
             this.listView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView_ColumnClick);
             this.listView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView_MouseDoubleClick);
             this.listView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listView_MouseDown);
+            this.listView.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listView_MouseClick);
             // 
             // contextMenuStrip
             // 
