@@ -65,11 +65,12 @@ create table xs_orders (ddbh varchar(20), jllx varchar(20), htbh varchar(20), kh
 create table xs_ordersmx (ddbh varchar(20), spbh varchar(20), spmc varchar(100), spxh varchar(100),
   spdw varchar(20), spsl varchar(20));
 
-create table cw_orders (cwdh varchar(20), ddbh varchar(20), jllx varchar(20), htbh varchar(20),
+create table cw_orders (cwdh int, ddbh varchar(20), jllx varchar(20), htbh varchar(20),
   khmc varchar(200), htrq varchar(20), htlx varchar(20), hjje varchar(20), ygxm varchar(50),
   xdxm varchar(50), dtime varchar(20));
 
-create table cw_ordersmx (ddbh varchar(20));
+create table cw_ordersmx (cwdh int, ddbh varchar(20), spbh varchar(20), spmc varchar(100), spxh varchar(100),
+  spdw varchar(20), spsl varchar(20), spdj varchar(20), spje varchar(20));
 
 create table cw_payment (khbh varchar(20), khmc varchar(200), ygxm varchar(50), xdxm varchar(50),
   htxx varchar(2000), sfrq varchar(20), sfje varchar(20), hkje varchar(20), sflx varchar(20),

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace RentaRa
 {
@@ -322,6 +323,47 @@ namespace RentaRa
                             cmd.CommandType = CommandType.Text;
                             cmd.ExecuteNonQuery();
                         }
+                    }
+                    sqlTran.Commit();
+                    return true;
+                }
+                catch
+                {
+                    sqlTran.Rollback();
+                    return false;
+                }
+                finally
+                {
+                    conn.Close();
+                }
+            }
+        }
+
+        // 带参数的事务，paramlist 依次为每条语句的参数（参数名不带 @）
+        public static bool TranExecNonQuery(ArrayList sqlist, List<SqlParameter[]> paramlist)
+        {
+            using (SqlConnection conn = new SqlConnection(GetConnStr()))
+            {
+                try
+                {
+                    conn.Open();
+                }
+                catch
+                {
+                    return false;
+                }
+                SqlTransaction sqlTran = conn.BeginTransaction();
+                try
+                {
+                    for (int i = 0; i < sqlist.Count; i++)
+                    {
+                        SqlCommand cmd = new SqlCommand(sqlist[i].ToString(), conn);
+                        cmd.Transaction = sqlTran;
+                        foreach (SqlParameter parameter in paramlist[i])
+                        {
+                            cmd.Parameters.Add(parameter);
+                        }
+                        cmd.ExecuteNonQuery();
                     }
                     sqlTran.Commit();
                     return true;

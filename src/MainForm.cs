@@ -126,6 +126,7 @@ namespace RentaRa
             node.Nodes.Add("货物信息");
             node.Nodes.Add("库存月结");
             node = treeMenu.Nodes.Add("财务");
+            node.Nodes.Add("财务单据");
             node.Nodes.Add("查询收付记录");
             node.Nodes.Add("待结算销售合同");
             node.Nodes.Add("待结算采购合同");
@@ -165,6 +166,9 @@ namespace RentaRa
                     break;
                 case "查询采购合同":
                     new FrmSearchBuyPact().ShowDialog(this);
+                    break;
+                case "财务单据":
+                    ShowList("CwOrder", "select * from cw_orders order by dtime");
                     break;
                 case "查询收付记录":
                     new FrmSearchPayment().ShowDialog(this);
