@@ -13,7 +13,7 @@ create table oa_kqdays (ygxm varchar(50), ksrq varchar(20), jsrq varchar(20), da
 create table oa_notes (ygxm varchar(50), gzrq varchar(20), note varchar(4000));
 
 create table oa_express (code varchar(50), kdgs varchar(100), yjzh varchar(50), name varchar(50),
-  pawd varchar(50), site varchar(100), flg varchar(10), dzmd varchar(10), pic image);
+  pawd varchar(50), site varchar(100), flg varchar(10), dzmd varchar(10), pic image, wzxx varchar(500));
 
 create table oa_exphistory (dtime varchar(20), ygxm varchar(50), kdgs varchar(100), code varchar(50),
   flg varchar(10) default '', kddh varchar(50), lxr1 varchar(50), gsmc1 varchar(200), lxdh1 varchar(50),
@@ -44,7 +44,8 @@ create table kf_ordersmx (ddbh varchar(20), jllx varchar(20), khbh varchar(20), 
   gdbh varchar(20), gdmc varchar(100), gdxh varchar(100), gddw varchar(20), gdsl varchar(20),
   gdxx varchar(500), xdxm varchar(50), dtime varchar(20), flg varchar(10));
 
-create table xs_guest (khbh varchar(20), khmc varchar(200), ygxm varchar(50), grup varchar(500) default '',
+create table xs_guest (khbh varchar(20), khmc varchar(200), lxr varchar(50), tel varchar(50),
+  mobl varchar(50), khdz varchar(200), ygxm varchar(50), grup varchar(500) default '',
   zhrq varchar(20) default '', flg varchar(10), blob image);
 
 create table xs_sales (htbh varchar(20), khbh varchar(20), khmc varchar(200), htlx varchar(20),

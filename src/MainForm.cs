@@ -130,6 +130,9 @@ namespace RentaRa
             node.Nodes.Add("查询收付记录");
             node.Nodes.Add("待结算销售合同");
             node.Nodes.Add("待结算采购合同");
+            node = treeMenu.Nodes.Add("快递");
+            node.Nodes.Add("快递公司");
+            node.Nodes.Add("快递记录");
             node = treeMenu.Nodes.Add("行政");
             node.Nodes.Add("员工信息");
             node.Nodes.Add("考勤记录");
@@ -190,6 +193,12 @@ namespace RentaRa
                     {
                         App.MonthSettle();
                     }
+                    break;
+                case "快递公司":
+                    ShowList("Kdgs", "select * from oa_express order by kdgs");
+                    break;
+                case "快递记录":
+                    ShowList("Express", "select * from oa_exphistory order by dtime");
                     break;
                 case "员工信息":
                     ShowList("Employ", "select * from oa_employ order by ygbh");

@@ -26,13 +26,18 @@ namespace System.Data.SqlClient
 
         internal static string FileOf(string database)
         {
+            return Path.Combine(DataFolder(), database + ".db");
+        }
+
+        /// <summary>The data folder: RENTARA_DATA, else the setting DataFolder, beside the program.</summary>
+        internal static string DataFolder()
+        {
             string folder = Environment.GetEnvironmentVariable("RENTARA_DATA");
             if (string.IsNullOrEmpty(folder))
             {
                 folder = ConfigurationManager.AppSettings["DataFolder"] ?? "data";
             }
-            folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
-            return Path.Combine(folder, database + ".db");
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
         }
 
         public void Open()

@@ -28,7 +28,6 @@ namespace RentaRa.Tests
             {
                 return;
             }
-            Environment.SetEnvironmentVariable("RENTARA_DATA", Path.Combine(Path.GetTempPath(), "rentara-tests-" + Guid.NewGuid().ToString("N")));
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
@@ -74,9 +73,10 @@ namespace RentaRa.Tests
             }
         }
 
-        /// <summary>A new database and a logged-in main window, shown.</summary>
+        /// <summary>A new data folder and database, and a logged-in main window, shown.</summary>
         public static void Start()
         {
+            Environment.SetEnvironmentVariable("RENTARA_DATA", Path.Combine(Path.GetTempPath(), "rentara-tests", Guid.NewGuid().ToString("N")));
             s_Answers.Clear();
             Run(() =>
             {
@@ -121,11 +121,15 @@ namespace RentaRa.Tests
             return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        /// <summary>Selects row index of the main list, opens its context menu and clicks the item.</summary>
+        /// <summary>Selects row index (none for -1) of the main list, opens its context menu and clicks the item.</summary>
         public static void ListMenu(int index, string text)
         {
             ListView list = MainList();
-            list.Items[index].Selected = true;
+            list.SelectedItems.Clear();
+            if (index >= 0)
+            {
+                list.Items[index].Selected = true;
+            }
             ContextMenuStrip menu = Field<ContextMenuStrip>(list.Parent, "contextMenuStrip");
             typeof(ContextMenuStrip).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
