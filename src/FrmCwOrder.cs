@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace RentaRa
@@ -13,87 +11,18 @@ namespace RentaRa
     /// 财务单据：cwdh 为空时按 m_Ddbh 开具该单据的财务单据，否则显示已开具的财务单据；均可打印。
     /// 销售（FrmCwdOrder）与采购（FrmCgdOrder）只是所用的表不同。
     /// </summary>
-    public class FrmCwOrder : Form
+    public class FrmCwOrder : FrmPrintOrder
     {
         public string m_Ddbh = "";
         private string m_Cwdh = "";
         private string m_Table;     // 单据和合同表的前缀：xs 或 kf
         private string m_Goods;     // 明细列的前缀：sp 或 gd
         private string m_Price;     // 合同明细中的合同价列
-        private Label labelInfo;
-        private ListView listView;
-        private Panel panelDwn;
-        private Button btnPrint;
-        private PrintDocument printDocument;
-
-        private void InitializeComponent()
-        {
-            this.labelInfo = new System.Windows.Forms.Label();
-            this.listView = new System.Windows.Forms.ListView();
-            this.panelDwn = new System.Windows.Forms.Panel();
-            this.btnPrint = new System.Windows.Forms.Button();
-            this.printDocument = new System.Drawing.Printing.PrintDocument();
-            this.panelDwn.SuspendLayout();
-            this.SuspendLayout();
-            // 
-            // labelInfo
-            // 
-            this.labelInfo.Dock = System.Windows.Forms.DockStyle.Top;
-            this.labelInfo.Font = new System.Drawing.Font("宋体", 10F);
-            this.labelInfo.Name = "labelInfo";
-            this.labelInfo.Padding = new System.Windows.Forms.Padding(10);
-            this.labelInfo.Size = new System.Drawing.Size(700, 110);
-            // 
-            // listView
-            // 
-            this.listView.Columns.Add("货物编号", 100);
-            this.listView.Columns.Add("货物名称", 150);
-            this.listView.Columns.Add("货物型号", 130);
-            this.listView.Columns.Add("单位", 50);
-            this.listView.Columns.Add("数量", 70);
-            this.listView.Columns.Add("单价", 80);
-            this.listView.Columns.Add("金额", 90);
-            this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.listView.FullRowSelect = true;
-            this.listView.GridLines = true;
-            this.listView.Name = "listView";
-            this.listView.View = System.Windows.Forms.View.Details;
-            // 
-            // panelDwn
-            // 
-            this.panelDwn.Controls.Add(this.btnPrint);
-            this.panelDwn.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelDwn.Name = "panelDwn";
-            this.panelDwn.Size = new System.Drawing.Size(700, 45);
-            // 
-            // btnPrint
-            // 
-            this.btnPrint.Location = new System.Drawing.Point(300, 10);
-            this.btnPrint.Name = "btnPrint";
-            this.btnPrint.Size = new System.Drawing.Size(90, 25);
-            this.btnPrint.Text = "打印";
-            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
-            // 
-            // printDocument
-            // 
-            this.printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument_PrintPage);
-            // 
-            // FrmCwOrder
-            // 
-            this.ClientSize = new System.Drawing.Size(700, 420);
-            this.Controls.Add(this.listView);
-            this.Controls.Add(this.labelInfo);
-            this.Controls.Add(this.panelDwn);
-            this.MinimizeBox = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Load += new System.EventHandler(this.FrmCwOrder_Load);
-            this.panelDwn.ResumeLayout(false);
-            this.ResumeLayout(false);
-        }
 
         protected FrmCwOrder(string cwdh, string table, string goods, string price, string title)
         {
-            InitializeComponent();
+            SetColumns("单价", "金额");
+            this.Load += new System.EventHandler(this.FrmCwOrder_Load);
             m_Cwdh = cwdh;
             m_Table = table;
             m_Goods = goods;
@@ -207,55 +136,6 @@ namespace RentaRa
             {
                 listView.Items.Add(new ListViewItem(new string[] { line["spbh"].ToString(), line["spmc"].ToString(), line["spxh"].ToString(),
                     line["spdw"].ToString(), line["spsl"].ToString(), line["spdj"].ToString(), line["spje"].ToString() }));
-            }
-        }
-
-        private void btnPrint_Click(object sender, EventArgs e)
-        {
-            printDocument.Print();
-        }
-
-        private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
-        {
-            Graphics g = e.Graphics;
-            using (Font title = new Font("黑体", 16F))
-            using (Font font = new Font("宋体", 10F))
-            {
-                float x = e.MarginBounds.Left;
-                float y = e.MarginBounds.Top;
-                g.DrawString(this.Text, title, Brushes.Black, x + (e.MarginBounds.Width - g.MeasureString(this.Text, title).Width) / 2, y);
-                y += 50;
-                g.DrawString(labelInfo.Text, font, Brushes.Black, x, y);
-                y += g.MeasureString(labelInfo.Text, font).Height + 20;
-                float[] widths = { 0.15f, 0.2f, 0.19f, 0.08f, 0.11f, 0.12f, 0.15f };
-                List<string[]> rows = new List<string[]>();
-                rows.Add(new string[listView.Columns.Count]);
-                for (int i = 0; i < listView.Columns.Count; i++)
-                {
-                    rows[0][i] = listView.Columns[i].Text;
-                }
-                foreach (ListViewItem item in listView.Items)
-                {
-                    string[] cells = new string[item.SubItems.Count];
-                    for (int i = 0; i < cells.Length; i++)
-                    {
-                        cells[i] = item.SubItems[i].Text;
-                    }
-                    rows.Add(cells);
-                }
-                foreach (string[] cells in rows)
-                {
-                    float cx = x;
-                    for (int i = 0; i < cells.Length; i++)
-                    {
-                        float w = widths[i] * e.MarginBounds.Width;
-                        g.DrawRectangle(Pens.Black, cx, y, w, 24);
-                        g.DrawString(cells[i], font, Brushes.Black, new RectangleF(cx + 3, y + 5, w - 6, 18));
-                        cx += w;
-                    }
-                    y += 24;
-                }
-                g.DrawString("打印时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), font, Brushes.Black, x, y + 20);
             }
         }
     }

@@ -119,6 +119,7 @@ namespace RentaRa
             TreeNode node = treeMenu.Nodes.Add("销售");
             node.Nodes.Add("查询销售合同");
             node.Nodes.Add("查询销售明细");
+            node.Nodes.Add("查询销售单据");
             node = treeMenu.Nodes.Add("采购");
             node.Nodes.Add("查询采购合同");
             node = treeMenu.Nodes.Add("库房");
@@ -166,6 +167,9 @@ namespace RentaRa
                     break;
                 case "查询销售明细":
                     new FrmSearchSalePactMx().ShowDialog(this);
+                    break;
+                case "查询销售单据":
+                    new FrmSearchXsOrder().ShowDialog(this);
                     break;
                 case "查询采购合同":
                     new FrmSearchBuyPact().ShowDialog(this);
