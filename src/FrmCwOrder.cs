@@ -109,6 +109,7 @@ namespace RentaRa
                 return false;
             }
             m_Cwdh = cwdh;
+            App.m_MainForm.RefreshMainView();
             return true;
         }
 

@@ -172,10 +172,11 @@ namespace RentaRa
 
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
-            // 面单已印好，只打印文字；屏幕 96 点每英寸，打印单位为百分之一英寸
+            // 面单已印好，只打印文字；屏幕每英寸 96 像素，按磅（每英寸 72）定位
+            e.Graphics.PageUnit = GraphicsUnit.Point;
             foreach (Label label in m_Labels)
             {
-                e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, label.Left * 100f / 96f, label.Top * 100f / 96f);
+                e.Graphics.DrawString(label.Text, label.Font, Brushes.Black, label.Left * 0.75f, label.Top * 0.75f);
             }
         }
     }

@@ -33,7 +33,7 @@ namespace RentaRa
             this.labelInfo.Font = new System.Drawing.Font("宋体", 10F);
             this.labelInfo.Name = "labelInfo";
             this.labelInfo.Padding = new System.Windows.Forms.Padding(10);
-            this.labelInfo.Size = new System.Drawing.Size(700, 110);
+            this.labelInfo.Size = new System.Drawing.Size(700, 140);
             // 
             // listView
             // 
@@ -102,16 +102,23 @@ namespace RentaRa
 
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // 以磅为单位排版（MarginBounds 为百分之一英寸），文字和线条的坐标才一致
             Graphics g = e.Graphics;
+            g.PageUnit = GraphicsUnit.Point;
             using (Font title = new Font("黑体", 16F))
             using (Font font = new Font("宋体", 10F))
             {
-                float x = e.MarginBounds.Left;
-                float y = e.MarginBounds.Top;
-                g.DrawString(this.Text, title, Brushes.Black, x + (e.MarginBounds.Width - g.MeasureString(this.Text, title).Width) / 2, y);
-                y += 50;
-                g.DrawString(labelInfo.Text, font, Brushes.Black, x, y);
-                y += g.MeasureString(labelInfo.Text, font).Height + 20;
+                float x = e.MarginBounds.Left * 0.72f;
+                float y = e.MarginBounds.Top * 0.72f;
+                float width = e.MarginBounds.Width * 0.72f;
+                g.DrawString(this.Text, title, Brushes.Black, x + (width - g.MeasureString(this.Text, title).Width) / 2, y);
+                y += 36;
+                foreach (string line in labelInfo.Text.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    g.DrawString(line, font, Brushes.Black, x, y);
+                    y += 18;
+                }
+                y += 12;
                 float total = 0;
                 foreach (ColumnHeader column in listView.Columns)
                 {
@@ -123,15 +130,15 @@ namespace RentaRa
                     float cx = x;
                     for (int i = 0; i < listView.Columns.Count; i++)
                     {
-                        float w = listView.Columns[i].Width / total * e.MarginBounds.Width;
+                        float w = listView.Columns[i].Width / total * width;
                         string text = r < 0 ? listView.Columns[i].Text : listView.Items[r].SubItems[i].Text;
-                        g.DrawRectangle(Pens.Black, cx, y, w, 24);
-                        g.DrawString(text, font, Brushes.Black, new RectangleF(cx + 3, y + 5, w - 6, 18));
+                        g.DrawRectangle(Pens.Black, cx, y, w, 20);
+                        g.DrawString(text, font, Brushes.Black, new RectangleF(cx + 2, y + 4, w - 4, 14));
                         cx += w;
                     }
-                    y += 24;
+                    y += 20;
                 }
-                g.DrawString(m_Footer + "    打印时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), font, Brushes.Black, x, y + 20);
+                g.DrawString(m_Footer + "    打印时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), font, Brushes.Black, x, y + 16);
             }
         }
     }
