@@ -123,6 +123,7 @@ namespace RentaRa
             node = treeMenu.Nodes.Add("采购");
             node.Nodes.Add("查询采购合同");
             node = treeMenu.Nodes.Add("库房");
+            node.Nodes.Add("库房记录");
             node.Nodes.Add("查询库房明细");
             node.Nodes.Add("货物信息");
             node.Nodes.Add("库存月结");
@@ -188,6 +189,9 @@ namespace RentaRa
                     break;
                 case "查询库房明细":
                     new FrmSearchKfOrderMx().ShowDialog(this);
+                    break;
+                case "库房记录":
+                    ShowList("KfOrder", "select * from kf_orders order by dtime");
                     break;
                 case "货物信息":
                     ShowList("Goods", "select * from kf_goods order by gdbh");

@@ -188,28 +188,38 @@ namespace RentaRa.Tests
             timer.Start();
         }
 
-        static readonly Queue<DialogResult> s_Answers = new Queue<DialogResult>();
+        static readonly Queue<KeyValuePair<string, DialogResult>> s_Answers = new Queue<KeyValuePair<string, DialogResult>>();
         static Form s_LastBox;
 
         /// <summary>Answers the next message box, in the order asked, and counts it in Answered.</summary>
         public static void Answer(DialogResult result = DialogResult.OK)
         {
+            Dialog("MessageBoxForm", result);
+        }
+
+        /// <summary>Answers the next shown form whose type is named type (a common dialog's form).</summary>
+        public static void Dialog(string type, DialogResult result)
+        {
             lock (s_Answers)
             {
-                s_Answers.Enqueue(result);
+                s_Answers.Enqueue(new KeyValuePair<string, DialogResult>(type, result));
             }
         }
 
         static void AnswerBoxes()
         {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && f != s_LastBox);
             lock (s_Answers)
             {
-                if (box != null && s_Answers.Count > 0)
+                if (s_Answers.Count == 0)
+                {
+                    return;
+                }
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == s_Answers.Peek().Key && f != s_LastBox);
+                if (box != null)
                 {
                     s_LastBox = box;
                     Answered++;
-                    box.DialogResult = s_Answers.Dequeue();
+                    box.DialogResult = s_Answers.Dequeue().Value;
                 }
             }
         }
