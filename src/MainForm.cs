@@ -121,6 +121,8 @@ namespace RentaRa
             node.Nodes.Add("查询销售明细");
             node.Nodes.Add("查询销售单据");
             node = treeMenu.Nodes.Add("采购");
+            node.Nodes.Add("查询供应商");
+            node.Nodes.Add("所有供应商");
             node.Nodes.Add("查询采购合同");
             node = treeMenu.Nodes.Add("库房");
             node.Nodes.Add("库房记录");
@@ -164,31 +166,37 @@ namespace RentaRa
             switch (e.Node.Text)
             {
                 case "查询销售合同":
-                    new FrmSearchSalePact().ShowDialog(this);
+                    ShowDialog(new FrmSearchSalePact());
                     break;
                 case "查询销售明细":
-                    new FrmSearchSalePactMx().ShowDialog(this);
+                    ShowDialog(new FrmSearchSalePactMx());
                     break;
                 case "查询销售单据":
-                    new FrmSearchXsOrder().ShowDialog(this);
+                    ShowDialog(new FrmSearchXsOrder());
+                    break;
+                case "查询供应商":
+                    ShowDialog(new FrmSearchSupply());
+                    break;
+                case "所有供应商":
+                    ShowDialog(new FrmSearchSupply(true));
                     break;
                 case "查询采购合同":
-                    new FrmSearchBuyPact().ShowDialog(this);
+                    ShowDialog(new FrmSearchBuyPact());
                     break;
                 case "财务单据":
                     ShowList("CwOrder", "select * from cw_orders order by dtime");
                     break;
                 case "查询收付记录":
-                    new FrmSearchPayment().ShowDialog(this);
+                    ShowDialog(new FrmSearchPayment());
                     break;
                 case "待结算销售合同":
-                    new FrmCwSearchSalePact().ShowDialog(this);
+                    ShowDialog(new FrmCwSearchSalePact());
                     break;
                 case "待结算采购合同":
-                    new FrmCwSearchBuyPact().ShowDialog(this);
+                    ShowDialog(new FrmCwSearchBuyPact());
                     break;
                 case "查询库房明细":
-                    new FrmSearchKfOrderMx().ShowDialog(this);
+                    ShowDialog(new FrmSearchKfOrderMx());
                     break;
                 case "库房记录":
                     ShowList("KfOrder", "select * from kf_orders order by dtime");
@@ -223,11 +231,22 @@ namespace RentaRa
                     new FrmReportDlg().Show(this);
                     break;
                 case "客户分组":
-                    new FrmGuestGrp().ShowDialog(this);
+                    ShowDialog(new FrmGuestGrp());
                     break;
                 case "数据备份":
                     App.BackupDataBase();
                     break;
+            }
+        }
+
+        /// <summary>
+        /// 显示对话框，关闭后释放
+        /// </summary>
+        private void ShowDialog(Form form)
+        {
+            using (form)
+            {
+                form.ShowDialog(this);
             }
         }
 
@@ -306,7 +325,8 @@ namespace RentaRa
         /// </summary>
         public void AddMainControl(ViewInfo view)
         {
-            Type type = Type.GetType("RentaRa.Controls." + view.CtrlName);
+            // 所有供应商（SupplyEx）也由供应商列表（Supply）显示
+            Type type = Type.GetType("RentaRa.Controls." + (view.CtrlName == "SupplyEx" ? "Supply" : view.CtrlName));
             if (type != null)
             {
                 Control ctrl = (Control)Activator.CreateInstance(type, view);

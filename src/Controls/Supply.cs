@@ -58,6 +58,11 @@ namespace RentaRa.Controls
         {
             InitializeComponent();
             Control.CheckForIllegalCrossThreadCalls = false;
+            // The list of all suppliers (SupplyEx) is this control under that name.
+            if (viewinfo.CtrlName == "SupplyEx")
+            {
+                this.Name = viewinfo.CtrlName;
+            }
             // InitializeComponent must run first because it sets Name to "Supply". If the names
             // differ, m_ViewInfo stays null and LoadDataToListView does nothing.
             if (this.Name == viewinfo.CtrlName)
@@ -140,10 +145,10 @@ namespace RentaRa.Controls
                     int n = 0;
                     foreach (DataRow dr in m_Table.Rows)
                     {
-                        // Rows with flg "0" are never listed. The icon shows flg "1" first
-                        // (alert.png), then a non-empty zhrq (well.png), else null.png; the
-                        // indices follow the imageList key order.
-                        if (dr["flg"].ToString() != "0")
+                        // Rows with flg "0" are listed only among all suppliers (SupplyEx). The
+                        // icon shows flg "1" first (alert.png), then a non-empty zhrq (well.png),
+                        // else null.png; the indices follow the imageList key order.
+                        if (dr["flg"].ToString() != "0" || this.Name == "SupplyEx")
                         {
                             ListViewItem item = new ListViewItem();
                             item.Tag = dr;
