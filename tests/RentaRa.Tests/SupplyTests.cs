@@ -123,6 +123,24 @@ namespace RentaRa.Tests
         }
 
         [Fact]
+        public void ExpressSlipAndPaymentFromASupplierAreFilledFromIt()
+        {
+            Ui.Start();
+            Ui.Run(() =>
+            {
+                Supplier("0001", "华星五金", "admin", "10", "0", "");
+                AllSuppliers();
+                Ui.ListMenu(0, "打印快递单据");
+                Ui.WaitFor(() => Application.OpenForms.OfType<FrmKddInfo>().Any());
+                FrmKddInfo slip = Ui.Open<FrmKddInfo>();
+                Assert.Equal("华星五金|钱八|13900000000|杭州市西湖区", string.Join("|", new[] { "textGsmc2", "textLxr2", "textLxdh2", "textGsdz2" }.Select(n => Ui.Find<TextBox>(slip, n).Text)));
+                slip.Dispose();
+                Ui.ListMenu(0, "财务收付票款");
+                Assert.Equal("华星五金", Ui.Find<TextBox>(Ui.Open<FrmCwPayment>(), "textKhmc").Text);
+            });
+        }
+
+        [Fact]
         public void MemoIsSavedAndShownAgainAndAllSuppliersListsAStoppedOne()
         {
             Ui.Start();
