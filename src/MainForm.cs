@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -15,6 +16,7 @@ namespace RentaRa
         private ToolStrip toolStrip;
         private ToolStripButton btnRefresh;
         private ToolStripButton btnCheckBox;
+        private ToolStripButton btnDelRecord;
         private SplitContainer splitLeft;
         private SplitContainer splitMain;
         private TreeView treeMenu;
@@ -25,6 +27,7 @@ namespace RentaRa
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.btnRefresh = new System.Windows.Forms.ToolStripButton();
             this.btnCheckBox = new System.Windows.Forms.ToolStripButton();
+            this.btnDelRecord = new System.Windows.Forms.ToolStripButton();
             this.splitLeft = new System.Windows.Forms.SplitContainer();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.treeMenu = new System.Windows.Forms.TreeView();
@@ -39,7 +42,8 @@ namespace RentaRa
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnRefresh,
-            this.btnCheckBox});
+            this.btnCheckBox,
+            this.btnDelRecord});
             this.toolStrip.Name = "toolStrip";
             // 
             // btnRefresh
@@ -53,6 +57,13 @@ namespace RentaRa
             this.btnCheckBox.Name = "btnCheckBox";
             this.btnCheckBox.Text = "显示/隐藏复选框";
             this.btnCheckBox.Click += new System.EventHandler(this.btnCheckBox_Click);
+            // 
+            // btnDelRecord
+            // 
+            this.btnDelRecord.Enabled = false;
+            this.btnDelRecord.Name = "btnDelRecord";
+            this.btnDelRecord.Text = "删除记录";
+            this.btnDelRecord.Click += new System.EventHandler(this.btnDelRecord_Click);
             // 
             // splitLeft
             // 
@@ -289,6 +300,54 @@ namespace RentaRa
             CallMain("ViewCheckBox");
         }
 
+        /// <summary>
+        /// 删除库房明细：记录区间为勾选的行，时间段为列表中该时间段的行
+        /// </summary>
+        private void btnDelRecord_Click(object sender, EventArgs e)
+        {
+            RentaRa.Controls.KfOrderMx list = MainControl as RentaRa.Controls.KfOrderMx;
+            using (RentaRa.Controls.FrmDelRecord frm = new RentaRa.Controls.FrmDelRecord())
+            {
+                if (list == null || frm.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                List<DataRow> rows = new List<DataRow>();
+                if (frm.GetRangeBtn())
+                {
+                    rows = list.GetSelectedRows();
+                }
+                else
+                {
+                    string begin = frm.GetBeginDate().Value.ToString("yyyy-MM-dd");
+                    string end = frm.GetEndDate().Value.ToString("yyyy-MM-dd") + " 23:59:59";
+                    foreach (ListViewItem item in list.GetListView().Items)
+                    {
+                        DataRow row = (DataRow)item.Tag;
+                        if (string.CompareOrdinal(row["dtime"].ToString(), begin) >= 0 && string.CompareOrdinal(row["dtime"].ToString(), end) <= 0)
+                        {
+                            rows.Add(row);
+                        }
+                    }
+                }
+                ArrayList sqls = new ArrayList();
+                List<SqlParameter[]> pars = new List<SqlParameter[]>();
+                foreach (DataRow row in rows)
+                {
+                    sqls.Add("delete from kf_ordersmx where ddbh=@ddbh and jllx=@jllx and gdbh=@gdbh and gdsl=@gdsl and dtime=@dtime");
+                    pars.Add(new SqlParameter[] {
+                        new SqlParameter("ddbh", row["ddbh"].ToString()), new SqlParameter("jllx", row["jllx"].ToString()),
+                        new SqlParameter("gdbh", row["gdbh"].ToString()), new SqlParameter("gdsl", row["gdsl"].ToString()),
+                        new SqlParameter("dtime", row["dtime"].ToString()) });
+                }
+                if (!DataBase.TranExecNonQuery(sqls, pars))
+                {
+                    MessageBox.Show(this, "数据库操作失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                }
+                RefreshMainView();
+            }
+        }
+
         public void RefreshMainView()
         {
             CallMain("RefreshListView");
@@ -332,6 +391,7 @@ namespace RentaRa
                 Control ctrl = (Control)Activator.CreateInstance(type, view);
                 ctrl.Dock = DockStyle.Fill;
                 splitMain.Panel1.Controls.Add(ctrl);
+                btnDelRecord.Enabled = ctrl is RentaRa.Controls.KfOrderMx;
             }
         }
 
@@ -349,6 +409,7 @@ namespace RentaRa
 
         public void ClearAllControls()
         {
+            btnDelRecord.Enabled = false;
             RemoveControls(splitMain.Panel1);
             RemoveControls(splitMain.Panel2);
         }

@@ -401,9 +401,9 @@ namespace RentaRa.Controls
                         this.listView.Columns[5].Width = 0;
                     }
                     listView.EndUpdate();
-                    // The count is m_Table.Rows.Count, so it includes rows skipped above. Totals
+                    // The count is of the listed vouchers, so revoked ones are left out. Totals
                     // are shown with two decimals.
-                    labelInfo.Text = "财务单据：共" + m_Table.Rows.Count + "条记录" + "（销售发货：" + j1.ToString("f2") + "  销售退货：" +j2.ToString("f2")
+                    labelInfo.Text = "财务单据：共" + listView.Items.Count + "条记录" + "（销售发货：" + j1.ToString("f2") + "  销售退货：" +j2.ToString("f2")
                                    +"  采购入库：" + j3.ToString("f2") +"  采购退货："+j4.ToString("f2") +"）";
 
                     // The saved selection is restored only when it is still a valid row index

@@ -49,7 +49,7 @@ namespace RentaRa.Controls {
             this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelTop.Location = new System.Drawing.Point(0, 0);
             this.panelTop.Name = "panelTop";
-            this.panelTop.Size = new System.Drawing.Size(551, 9);
+            this.panelTop.Size = new System.Drawing.Size(551, 45);
             this.panelTop.TabIndex = 2;
             // 
             // checkRange
@@ -92,9 +92,9 @@ namespace RentaRa.Controls {
             this.panelDwn.BackColor = System.Drawing.SystemColors.ActiveCaption;
             this.panelDwn.Controls.Add(this.btnOk);
             this.panelDwn.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelDwn.Location = new System.Drawing.Point(0, 55);
+            this.panelDwn.Location = new System.Drawing.Point(0, 45);
             this.panelDwn.Name = "panelDwn";
-            this.panelDwn.Size = new System.Drawing.Size(551, 8);
+            this.panelDwn.Size = new System.Drawing.Size(551, 45);
             this.panelDwn.TabIndex = 3;
             // 
             // btnOk
@@ -124,7 +124,7 @@ namespace RentaRa.Controls {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.ActiveCaption;
-            this.ClientSize = new System.Drawing.Size(551, 63);
+            this.ClientSize = new System.Drawing.Size(551, 90);
             this.Controls.Add(this.panelDwn);
             this.Controls.Add(this.panelTop);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;

@@ -319,7 +319,7 @@ namespace RentaRa.Controls {
                             item.SubItems.Add(row["gdbh"].ToString());
                             item.SubItems.Add(row["gdmc"].ToString());
                             item.SubItems.Add(row["gdxh"].ToString());
-                            if (row["jllx"].ToString() == "采购入库" || row["jllx"].ToString() == "日常入库" || row["jllx"].ToString() == "调账入库")
+                            if (row["jllx"].ToString() == "采购入库" || row["jllx"].ToString() == "库房退料" || row["jllx"].ToString() == "日常入库" || row["jllx"].ToString() == "调账入库")
                             {
                                 item.SubItems.Add(row["gdsl"].ToString());
                                 n1++;
