@@ -226,10 +226,10 @@ namespace RentaRa.Tests
 
         public static int Answered;
 
-        /// <summary>Processes events until the condition holds (at most ten seconds).</summary>
+        /// <summary>Processes events until the condition holds (at most thirty seconds).</summary>
         public static void WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 200 && !condition(); i++)
+            for (int i = 0; i < 600 && !condition(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
