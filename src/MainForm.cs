@@ -384,8 +384,7 @@ namespace RentaRa
         /// </summary>
         public void AddMainControl(ViewInfo view)
         {
-            // 所有供应商（SupplyEx）也由供应商列表（Supply）显示
-            Type type = Type.GetType("RentaRa.Controls." + (view.CtrlName == "SupplyEx" ? "Supply" : view.CtrlName));
+            Type type = Type.GetType("RentaRa.Controls." + view.CtrlName);
             if (type != null)
             {
                 Control ctrl = (Control)Activator.CreateInstance(type, view);

@@ -58,11 +58,8 @@ namespace RentaRa.Controls
         {
             InitializeComponent();
             Control.CheckForIllegalCrossThreadCalls = false;
-            // The list of all suppliers (SupplyEx) is this control under that name.
-            if (viewinfo.CtrlName == "SupplyEx")
-            {
-                this.Name = viewinfo.CtrlName;
-            }
+            // SupplyEx, the list of all suppliers, is this control under its own name.
+            this.Name = GetType().Name;
             // InitializeComponent must run first because it sets Name to "Supply". If the names
             // differ, m_ViewInfo stays null and LoadDataToListView does nothing.
             if (this.Name == viewinfo.CtrlName)
@@ -148,7 +145,7 @@ namespace RentaRa.Controls
                         // Rows with flg "0" are listed only among all suppliers (SupplyEx). The
                         // icon shows flg "1" first (alert.png), then a non-empty zhrq (well.png),
                         // else null.png; the indices follow the imageList key order.
-                        if (dr["flg"].ToString() != "0" || this.Name == "SupplyEx")
+                        if (dr["flg"].ToString() != "0" || this is SupplyEx)
                         {
                             ListViewItem item = new ListViewItem();
                             item.Tag = dr;
