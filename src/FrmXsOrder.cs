@@ -41,8 +41,8 @@ namespace RentaRa
             this.Text = m_Title != "" ? m_Title : row["jllx"].ToString();
             labelInfo.Text = "单据编号：" + m_Ddbh + "    合同编号：" + row["htbh"] + "    合同日期：" + row["htrq"]
                 + "\n\n客户名称：" + row["khmc"];
-            DataTable guest = DataBase.GetDataTable("select * from xs_guest where khbh=@khbh", "xs_guest", new SqlParameter("khbh", row["khbh"].ToString()));
-            if (m_Customer && guest != null && guest.Rows.Count > 0)
+            DataTable guest = m_Customer ? DataBase.GetDataTable("select * from xs_guest where khbh=@khbh", "xs_guest", new SqlParameter("khbh", row["khbh"].ToString())) : null;
+            if (guest != null && guest.Rows.Count > 0)
             {
                 DataRow g = guest.Rows[0];
                 labelInfo.Text += "    联系人：" + g["lxr"] + "    电话：" + (g["mobl"].ToString() != "" ? g["mobl"] : g["tel"])

@@ -92,15 +92,10 @@ namespace RentaRa.Tests
                 Ui.Answer(DialogResult.Yes);
                 Ui.ListMenu(0, "撤销快递");
                 Assert.Equal("", Ui.Scalar("select flg from oa_exphistory"));
-                Assert.Equal(Color(), Ui.MainList().Items[0].ForeColor);
+                Assert.Equal(System.Drawing.Color.LightGray, Ui.MainList().Items[0].ForeColor);
                 string dtime = Ui.Scalar("select dtime from oa_exphistory").Replace("-", "").Replace(" ", "").Replace(":", "");
                 Assert.False((bool)JObject.Parse(new KdApiEOrderDemo().OrderCancelByJson("SF", dtime, "SF100000001", "", ""))["Success"]);
             });
-        }
-
-        static System.Drawing.Color Color()
-        {
-            return System.Drawing.Color.LightGray;
         }
 
         [Fact]
