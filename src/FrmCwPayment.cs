@@ -486,12 +486,12 @@ namespace RentaRa
                 ListViewItem lvi = new ListViewItem();
                 lvi.Text = item["htbh"].ToString();
 
-                // For 退货 contracts a "-" is prefixed to the amounts, so HtxxJe subtracts them from
-                // the totals.
+                // For 退货 contracts a "-" is prefixed to the amounts that are not empty, so HtxxJe
+                // subtracts them from the totals.
                 if (item["htlx"].ToString() == "退货")
                 {
-                    lvi.SubItems.Add("-" + item["htje"].ToString());
-                    lvi.SubItems.Add("-" + item["zkje"].ToString());
+                    lvi.SubItems.Add((item["htje"].ToString() != "" ? "-" : "") + item["htje"].ToString());
+                    lvi.SubItems.Add((item["zkje"].ToString() != "" ? "-" : "") + item["zkje"].ToString());
                 }
                 else
                 {

@@ -81,7 +81,7 @@ namespace RentaRa
             // text stays.
             if (e.Label == null || e.Label.Trim() == "")
             {
-                treeView_Group.SelectedNode.EndEdit(false);
+                e.CancelEdit = true;
                 return;
             }
 

@@ -41,7 +41,7 @@ namespace RentaRa.Controls
 
         private void btnOk_Click(object sender, EventArgs e) 
         {
-            // Only date-span mode is checked: both pickers must be ticked, and equal values pass.
+            // Only date-span mode is checked: both pickers must be ticked, and equal days pass.
             if (checkRange.Checked) 
             {
                 if (dateBegin.Checked == false)
@@ -54,7 +54,7 @@ namespace RentaRa.Controls
                     MessageBox.Show(this, "请指定结束日期", "操作提示", MessageBoxButtons.OK);
                     return;
                 }
-                if (dateBegin.Value > dateEnd.Value) 
+                if (dateBegin.Value.Date > dateEnd.Value.Date) 
                 {
                     MessageBox.Show(this, "开始日期不能晚于结束日期", "操作提示", MessageBoxButtons.OK);
                     return;

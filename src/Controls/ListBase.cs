@@ -248,6 +248,11 @@ namespace RentaRa.Controls
         private void contextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
             SetMenu(SelectedRow);
+            e.Cancel = true;
+            foreach (ToolStripItem item in contextMenuStrip.Items)
+            {
+                e.Cancel = e.Cancel && !item.Available;
+            }
         }
 
         protected override void Dispose(bool disposing)

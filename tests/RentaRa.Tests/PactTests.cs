@@ -230,6 +230,32 @@ namespace RentaRa.Tests
         }
 
         [Fact]
+        public void AReturnContractWithNoDiscountAmountIsSubtracted()
+        {
+            Ui.Start();
+            Ui.Run(() =>
+            {
+                Sale("S1", "华星", "销售", "2026-03-01", "2", "1000");
+                Sale("S2", "华星", "退货", "2026-03-02", "2", "300");
+                Ui.Exec("update xs_sales set zkje=''");
+                Ui.Menu("员工信息");
+                Ui.ListMenu(0, "财务收付票款");
+                FrmCwPayment pay = Ui.Open<FrmCwPayment>();
+                Ui.When<FrmSearchSalePact>(form =>
+                {
+                    Dates(form, "2026-01-01", "2026-12-31");
+                    Ui.Click(form, "btnOk");
+                });
+                Ui.Menu("查询销售合同");
+                Ui.Find<ToolStrip>(App.m_MainForm, "toolStrip").Items["btnCheckBox"].PerformClick();
+                Ui.MainList().Items[0].Checked = Ui.MainList().Items[1].Checked = true;
+                Ui.Click(pay, "btnAdd");
+                Assert.Equal("700.00", Ui.Find<TextBox>(pay, "textSfje").Text);
+                Assert.Equal("", Ui.Find<ListView>(pay, "listView").Items[1].SubItems[2].Text);
+            });
+        }
+
+        [Fact]
         public void ContractInfoRepairRecordAndPriceChartAreShown()
         {
             Ui.Start();

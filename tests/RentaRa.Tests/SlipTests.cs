@@ -63,6 +63,7 @@ namespace RentaRa.Tests
                 Line("K3", "采购入库", "12", "2026-03-03 09:00:00");
                 Line("K4", "采购入库", "13", "2026-03-04 09:00:00");
                 Line("K5", "采购入库", "14", "2026-03-05 09:00:00");
+                Line("K6", "采购入库", "15", DateTime.Today.ToString("yyyy-MM-dd") + " 09:00:00");
                 Search(new DateTime(2026, 3, 1));
                 ToolStrip tools = Ui.Find<ToolStrip>(App.m_MainForm, "toolStrip");
                 tools.Items["btnCheckBox"].PerformClick();
@@ -70,7 +71,7 @@ namespace RentaRa.Tests
                 Ui.MainList().Items[4].Checked = true;
                 Ui.When<FrmDelRecord>(form => Ui.Click(form, "btnOk"));
                 tools.Items["btnDelRecord"].PerformClick();
-                Assert.Equal("K2,K3,K4", Ui.Scalar("select group_concat(ddbh) from (select ddbh from kf_ordersmx order by ddbh)"));
+                Assert.Equal("K2,K3,K4,K6", Ui.Scalar("select group_concat(ddbh) from (select ddbh from kf_ordersmx order by ddbh)"));
 
                 Ui.When<FrmDelRecord>(form =>
                 {
@@ -83,8 +84,20 @@ namespace RentaRa.Tests
                     Ui.Click(form, "btnOk");
                 });
                 tools.Items["btnDelRecord"].PerformClick();
+                Assert.Equal("K2,K6", Ui.Scalar("select group_concat(ddbh) from (select ddbh from kf_ordersmx order by ddbh)"));
+                Assert.Equal(new[] { "K2", "K6" }, Ui.MainList().Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                // A span of one day, the dialog's defaults: a refused span would answer a message box
+                Ui.Answer();
+                Ui.When<FrmDelRecord>(form =>
+                {
+                    Ui.Find<CheckBox>(form, "checkRange").Checked = true;
+                    Ui.Find<DateTimePicker>(form, "dateBegin").Checked = Ui.Find<DateTimePicker>(form, "dateEnd").Checked = true;
+                    Ui.Click(form, "btnOk");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                });
+                tools.Items["btnDelRecord"].PerformClick();
                 Assert.Equal("K2", Ui.Scalar("select group_concat(ddbh) from kf_ordersmx"));
-                Assert.Equal(new[] { "K2" }, Ui.MainList().Items.Cast<ListViewItem>().Select(i => i.Text));
             });
         }
     }
