@@ -42,6 +42,27 @@ namespace RentaRa.Tests
             Ui.Exec("insert into cw_payment(khbh,khmc,ygxm,xdxm,htxx,sfrq,sfje,hkje,sflx,bzxx,dtime,flg) values('1001','华星','admin','admin','" + htxx + "','2026-03-05','0','','" + sflx + "','','2026-03-05 10:00:0" + Ui.Scalar("select count(*) from cw_payment") + "','1')");
         }
 
+        /// <summary>Opens 财务收付票款 from employee row employee, checks the given rows of the 2026 sales contracts and presses "+".</summary>
+        static FrmCwPayment AddSalePacts(int employee, params int[] rows)
+        {
+            Ui.Menu("员工信息");
+            Ui.ListMenu(employee, "财务收付票款");
+            FrmCwPayment pay = Ui.Open<FrmCwPayment>();
+            Ui.When<FrmSearchSalePact>(form =>
+            {
+                Dates(form, "2026-01-01", "2026-12-31");
+                Ui.Click(form, "btnOk");
+            });
+            Ui.Menu("查询销售合同");
+            Ui.Find<ToolStrip>(App.m_MainForm, "toolStrip").Items["btnCheckBox"].PerformClick();
+            foreach (int row in rows)
+            {
+                Ui.MainList().Items[row].Checked = true;
+            }
+            Ui.Click(pay, "btnAdd");
+            return pay;
+        }
+
         [Fact]
         public void SalesContractSearchFiltersReachTheList()
         {
@@ -189,20 +210,7 @@ namespace RentaRa.Tests
                 Sale("S1", "华星", "销售", "2026-03-01", "2", "1000");
                 Sale("S2", "华星", "销售", "2026-03-02", "2", "250");
                 Sale("S3", "华星", "销售", "2026-03-03", "2", "800");
-                Ui.Menu("员工信息");
-                Ui.ListMenu(1, "财务收付票款");
-                FrmCwPayment pay = Ui.Open<FrmCwPayment>();
-
-                Ui.When<FrmSearchSalePact>(form =>
-                {
-                    Dates(form, "2026-01-01", "2026-12-31");
-                    Ui.Click(form, "btnOk");
-                });
-                Ui.Menu("查询销售合同");
-                Ui.Find<ToolStrip>(App.m_MainForm, "toolStrip").Items["btnCheckBox"].PerformClick();
-                Ui.MainList().Items[0].Checked = true;
-                Ui.MainList().Items[2].Checked = true;
-                Ui.Click(pay, "btnAdd");
+                FrmCwPayment pay = AddSalePacts(1, 0, 2);
                 Assert.Equal("1800.00", Ui.Find<TextBox>(pay, "textSfje").Text);
                 Ui.Find<RadioButton>(pay, "radio收入").Checked = true;
                 Ui.Find<RadioButton>(pay, "radio银行转账").Checked = true;
@@ -238,18 +246,7 @@ namespace RentaRa.Tests
                 Sale("S1", "华星", "销售", "2026-03-01", "2", "1000");
                 Sale("S2", "华星", "退货", "2026-03-02", "2", "300");
                 Ui.Exec("update xs_sales set zkje=''");
-                Ui.Menu("员工信息");
-                Ui.ListMenu(0, "财务收付票款");
-                FrmCwPayment pay = Ui.Open<FrmCwPayment>();
-                Ui.When<FrmSearchSalePact>(form =>
-                {
-                    Dates(form, "2026-01-01", "2026-12-31");
-                    Ui.Click(form, "btnOk");
-                });
-                Ui.Menu("查询销售合同");
-                Ui.Find<ToolStrip>(App.m_MainForm, "toolStrip").Items["btnCheckBox"].PerformClick();
-                Ui.MainList().Items[0].Checked = Ui.MainList().Items[1].Checked = true;
-                Ui.Click(pay, "btnAdd");
+                FrmCwPayment pay = AddSalePacts(0, 0, 1);
                 Assert.Equal("700.00", Ui.Find<TextBox>(pay, "textSfje").Text);
                 Assert.Equal("", Ui.Find<ListView>(pay, "listView").Items[1].SubItems[2].Text);
             });
