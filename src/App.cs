@@ -86,9 +86,16 @@ namespace RentaRa
                         {
                             v_str = "";
                             // Each htxx entry is expected as "htbh,amount"; x points just past
-                            // that comma. For htxx "A1,1-200_x,B2" and htbh "A1", x is 3 and y is
-                            // 10, giving "1-200_x".
-                            x = dr["htxx"].ToString().IndexOf(htbh + ",") + htbh.Length + 1;
+                            // that comma. The number must stand whole at the start or after a
+                            // comma, so a row that LIKE matched only inside a longer number such
+                            // as "A12" adds nothing. For htxx "A1,1-200_x,B2" and htbh "A1", x is 3
+                            // and y is 10, giving "1-200_x".
+                            x = ("," + dr["htxx"].ToString()).IndexOf("," + htbh + ",");
+                            if (x < 0)
+                            {
+                                continue;
+                            }
+                            x = x + htbh.Length + 1;
                             y = dr["htxx"].ToString().IndexOf(",", x);
                             if (y > x)
                             {

@@ -359,6 +359,10 @@ namespace RentaRa
                     textBox2.BringToFront();
                     textBox2.Focus();
                 }
+                else
+                {
+                    _EditItem = null;
+                }
             }
         }
 
@@ -501,13 +505,13 @@ namespace RentaRa
 
                 lvi.SubItems.Add("销售合同（" + item["htlx"].ToString() + ")");
 
-                // Both counts match any cw_payment row whose htxx contains this contract number
-                // anywhere as a substring. count1 covers the two invoice types and count2 the four
-                // money-movement types.
-                string sqlText = "select count(*) from cw_payment where htxx like '%" + SqlText(item["htbh"].ToString()) + "%' " +
+                // Both counts match any cw_payment row whose htxx holds this contract number as a
+                // whole entry, first or after a comma. count1 covers the two invoice types and
+                // count2 the four money-movement types.
+                string sqlText = "select count(*) from cw_payment where (htxx like '" + SqlText(item["htbh"].ToString()) + ",%' or htxx like '%," + SqlText(item["htbh"].ToString()) + ",%') " +
                     "and sflx in ('普通发票','增值税票')";
                 int count1 = Convert.ToInt32(DataBase.ExecScalar(sqlText));
-                sqlText = "select count(*) from cw_payment where htxx like '%" + SqlText(item["htbh"].ToString()) + "%' " +
+                sqlText = "select count(*) from cw_payment where (htxx like '" + SqlText(item["htbh"].ToString()) + ",%' or htxx like '%," + SqlText(item["htbh"].ToString()) + ",%') " +
                     "and sflx in ('银行转账','现金无票','现金有票','支票汇票')";
                 int count2 = Convert.ToInt32(DataBase.ExecScalar(sqlText));
 
@@ -567,10 +571,10 @@ namespace RentaRa
                 lvi.SubItems.Add("");
                 lvi.SubItems.Add("采购合同（" + item["htlx"].ToString() + ")");
 
-                string sqlText = "select count(*) from cw_payment where htxx like '%" + SqlText(item["htbh"].ToString()) + "%' " +
+                string sqlText = "select count(*) from cw_payment where (htxx like '" + SqlText(item["htbh"].ToString()) + ",%' or htxx like '%," + SqlText(item["htbh"].ToString()) + ",%') " +
                     "and sflx in ('普通发票','增值税票')";
                 int count1 = Convert.ToInt32(DataBase.ExecScalar(sqlText));
-                sqlText = "select count(*) from cw_payment where htxx like '%" + SqlText(item["htbh"].ToString()) + "%' " +
+                sqlText = "select count(*) from cw_payment where (htxx like '" + SqlText(item["htbh"].ToString()) + ",%' or htxx like '%," + SqlText(item["htbh"].ToString()) + ",%') " +
                     "and sflx in ('银行转账','现金无票','现金有票','支票汇票')";
                 int count2 = Convert.ToInt32(DataBase.ExecScalar(sqlText));
 
@@ -639,10 +643,10 @@ namespace RentaRa
                                 lvi.SubItems.Add("");
                             }
 
-                            string sqlText = "select count(*) from cw_payment where htxx like '%" + SqlText(lvi.Text) + "%' " +
+                            string sqlText = "select count(*) from cw_payment where (htxx like '" + SqlText(lvi.Text) + ",%' or htxx like '%," + SqlText(lvi.Text) + ",%') " +
                                 "and sflx in ('普通发票','增值税票')";
                             int count1 = Convert.ToInt32(DataBase.ExecScalar(sqlText));
-                            sqlText = "select count(*) from cw_payment where htxx like '%" + SqlText(lvi.Text) + "%' " +
+                            sqlText = "select count(*) from cw_payment where (htxx like '" + SqlText(lvi.Text) + ",%' or htxx like '%," + SqlText(lvi.Text) + ",%') " +
                                 "and sflx in ('银行转账','现金无票','现金有票','支票汇票')";
                             int count2 = Convert.ToInt32(DataBase.ExecScalar(sqlText));
 
@@ -751,6 +755,27 @@ namespace RentaRa
         /// <param name="e"></param>
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // An open cell editor is written back first, as a click elsewhere in the list does.
+            if (_EditItem != null)
+            {
+                if (textBox1.Visible == true)
+                {
+                    _EditItem.SubItems[1].Text = textBox1.Text;
+                    textBox1.Visible = false;
+
+                    textSfje.Text = HtxxJe(1);
+                }
+                if (textBox2.Visible == true)
+                {
+                    _EditItem.SubItems[2].Text = textBox2.Text;
+                    textBox2.Visible = false;
+
+                    textHkje.Text = HtxxJe(2);
+                }
+
+                _EditItem = null;
+            }
+
             if (m_Khbh == "")
             {
                 MessageBox.Show(this, "公司信息错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -822,7 +847,7 @@ namespace RentaRa
                         {
                             if (item.SubItems[3].Text.Contains("销售合同"))
                             {
-                                if (textHkje.Text == "" || Convert.ToDouble("0" + textHkje.Text) < 0.01)
+                                if (textHkje.Text == "" || Convert.ToDouble(textHkje.Text) < 0.01)
                                 {
                                     MessageBox.Show(this, "销售合同无需付款", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     return;

@@ -138,7 +138,7 @@ namespace RentaRa
                 {
                     ygbh = "8" + i.ToString("D3");
 
-                    if (dt.Rows.Count <= i || ygbh != dt.Rows[i]["ygbh"].ToString())
+                    if (dt.Select("ygbh='" + ygbh + "'").Length == 0)
                     {
                         break;
                     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
@@ -89,7 +90,16 @@ namespace RentaRa
             // "GRPVIPu1".
             string module = "GRP" + e.Label.Trim() + App.m_UserId;
             string sql = "update oa_sys set cssz='" + module.Replace("'", "''") + "', csms='" + e.Label.Trim().Replace("'", "''") + "' where cssz='" + (treeView_Group.SelectedNode.Tag as string ?? "").Replace("'", "''") + "'";//当前权限编码
-            if (DataBase.ExecNonQuery(sql))
+            // Customers keep the group under its key in grup, so the key is changed there too, in
+            // the same transaction.
+            string key = treeView_Group.SelectedNode.Tag as string ?? "";
+            ArrayList sqllist = new ArrayList();
+            List<SqlParameter[]> pars = new List<SqlParameter[]>();
+            sqllist.Add("update xs_guest set grup=replace(grup,@key,@module)");
+            pars.Add(new SqlParameter[] { new SqlParameter("key", key), new SqlParameter("module", module) });
+            sqllist.Add(sql);
+            pars.Add(new SqlParameter[0]);
+            if (DataBase.TranExecNonQuery(sqllist, pars))
             {
                 treeView_Group.SelectedNode.EndEdit(true);
                 // The update matched on the old key, so Tag takes the new key only after the row
@@ -99,7 +109,7 @@ namespace RentaRa
             }
             else
             {
-                treeView_Group.SelectedNode.EndEdit(false);
+                e.CancelEdit = true;
                 MessageBox.Show(this, "数据库操作失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -87,7 +87,8 @@ namespace RentaRa
                 MessageBox.Show(this, "请输入小时数", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            if (Convert.ToInt32(textHour.Text) > 8)
+            int hours;
+            if (!int.TryParse(textHour.Text, out hours) || hours > 8)
             {
                 MessageBox.Show(this, "小时数输入错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;

@@ -151,11 +151,13 @@ namespace RentaRa
 				sb.Append("where ygxm='" + App.m_UserName.Replace("'","''") + 
 						"' and gzrq='" + this.Text + "'");
 			}
-			// On failure the message is shown, but the form still closes with OK.
+			// On failure the message is shown and the form stays open with the note.
 			if(!DataBase.ExecNonQuery(sb.ToString()))
 			{
 				MessageBox.Show(this, "数据库操作失败","提示",
 					MessageBoxButtons.OK,MessageBoxIcon.Error);
+				e.Cancel = true;
+				return;
 			}
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 		}

@@ -96,7 +96,7 @@ namespace RentaRa
             }
 
             // Only the date part of each picker is used, with fixed times added.
-            sbSql.Append("and dtime >= '" + dateHtrq1.Value.ToString("yyyy-MM-dd") + " 00:00:01' and dtime<='" + dateHtrq2.Value.ToString("yyyy-MM-dd") + " 23:59:59' ");
+            sbSql.Append("and dtime >= '" + dateHtrq1.Value.ToString("yyyy-MM-dd") + " 00:00:00' and dtime<='" + dateHtrq2.Value.ToString("yyyy-MM-dd") + " 23:59:59' ");
 
             if (combYgxm.SelectedIndex >= 0)
             {

@@ -245,9 +245,9 @@ namespace RentaRa
             combZone.DataSource = ComLib.Zones;
             // Binding the list selects the first province, which fills the city list through
             // combZone_SelectedIndexChanged. Both are cleared so that no area filter applies until
-            // the user picks one.
+            // the user picks one, and a city can only be picked after its province.
             combZone.SelectedIndex = -1;
-            combCity.SelectedIndex = -1;
+            combCity.DataSource = null;
             if (m_ExFlg)
             {
                 string _sql = "select * from oa_employ order by ygxm";

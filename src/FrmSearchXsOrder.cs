@@ -33,7 +33,7 @@ namespace RentaRa
             String tmpStr = "";
             StringBuilder m_StringBuilder = new StringBuilder();
             m_StringBuilder.Append("select * from xs_orders where ");
-            m_StringBuilder.Append("dtime >= '" + dateHtrq1.Value.ToString("yyyy-MM-dd") + " 00:00:01' and dtime<='" + dateHtrq2.Value.ToString("yyyy-MM-dd") + " 23:59:59' ");
+            m_StringBuilder.Append("dtime >= '" + dateHtrq1.Value.ToString("yyyy-MM-dd") + " 00:00:00' and dtime<='" + dateHtrq2.Value.ToString("yyyy-MM-dd") + " 23:59:59' ");
             //客户
             if (textKhmc.Text.Trim() != "")
             {

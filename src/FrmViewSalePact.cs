@@ -62,9 +62,11 @@ namespace RentaRa
                     textKhmc.Text = dt.Rows[0]["khmc"].ToString();
                     textJhqx.Text = dt.Rows[0]["jhqx"].ToString();
                     textBzxx.Text = dt.Rows[0]["bzxx"].ToString();
-                    // A DBNull htrq turns into an empty string, so Parse throws and the rest of
-                    // Load is skipped.
-                    dateHtrq.Value = DateTime.Parse(dt.Rows[0]["htrq"].ToString());
+                    // A DBNull or empty htrq leaves the picker as it is.
+                    if (dt.Rows[0]["htrq"].ToString() != "")
+                    {
+                        dateHtrq.Value = DateTime.Parse(dt.Rows[0]["htrq"].ToString());
+                    }
                     if (dt.Rows[0]["oem"].ToString() == "品牌")
                     {
                         radio品牌.Checked = true;

@@ -51,6 +51,7 @@ namespace RentaRa.Tests
             Ui.Start();
             Ui.Run(() =>
             {
+                Ui.Exec("insert into oa_employ(ygbh,ygxm,flg) values('0001','老员工','2')");
                 for (int i = 0; i < 2; i++)
                 {
                     FrmEmployInfo form = new FrmEmployInfo();
@@ -61,7 +62,7 @@ namespace RentaRa.Tests
                     int answered = Ui.Answered;
                     if (i == 1)
                     {
-                        for (int n = 2; n < 10; n++)
+                        for (int n = 3; n < 10; n++)
                         {
                             Ui.Exec("insert into oa_employ(ygbh,ygxm,flg) values('80" + (10 + n) + "','员工" + n + "','2')");
                         }
@@ -144,6 +145,17 @@ namespace RentaRa.Tests
                     Assert.Equal(text, Ui.Scalar("select note from oa_notes where ygxm='admin' and gzrq='" + today + "'"));
                 }
                 Assert.Equal("0", Ui.Scalar("select count(*) from oa_notes"));
+
+                Ui.Menu("工作日记");
+                FrmNote kept = Application.OpenForms.OfType<FrmNote>().Single();
+                Ui.Find<TextBox>(kept, "textBox").Text = "写入失败时留下";
+                Ui.Exec("alter table oa_notes rename to oa_notes_x");
+                Ui.Answer();
+                kept.Close();
+                Assert.False(kept.IsDisposed);
+                Ui.Exec("alter table oa_notes_x rename to oa_notes");
+                kept.Close();
+                Assert.Equal("写入失败时留下", Ui.Scalar("select note from oa_notes"));
             });
         }
 
@@ -195,6 +207,7 @@ namespace RentaRa.Tests
                     Assert.StartsWith("新建分组", groups());
 
                     TreeNode node = tree.Nodes[0].Nodes[0];
+                    Ui.Exec("insert into xs_guest(khbh,khmc,grup,flg) values('1001','甲','" + node.Tag + "','2')");
                     tree.SelectedNode = node;
                     Ui.Field<ToolStripMenuItem>(form, "修改分组ToolStripMenuItem").PerformClick();
                     tree.Controls.OfType<TextBox>().Single().Text = "VIP";
@@ -202,8 +215,8 @@ namespace RentaRa.Tests
                         .Invoke(tree, new object[] { null, EventArgs.Empty });
                     Assert.Equal("VIP", groups());
                     Assert.Equal("GRPVIP8000", Ui.Scalar("select cssz from oa_sys where csbh='8000'"));
+                    Assert.Equal("GRPVIP8000", Ui.Scalar("select grup from xs_guest where khbh='1001'"));
 
-                    Ui.Exec("insert into xs_guest(khbh,khmc,grup,flg) values('1001','甲','GRPVIP8000','2')");
                     Ui.Answer(DialogResult.Yes);
                     Ui.Field<ToolStripMenuItem>(form, "删除分组ToolStripMenuItem").PerformClick();
                     Assert.Equal("", groups());

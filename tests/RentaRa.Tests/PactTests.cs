@@ -177,6 +177,7 @@ namespace RentaRa.Tests
                 Paid("C2,600,C1,100:销售合同（销售)", "现金无票");
                 Paid("C2,400", "支票汇票");
                 Paid("C1,900", "增值税票");
+                Paid("C12,700", "银行转账");
                 Ui.When<FrmCwSearchSalePact>(form =>
                 {
                     Dates(form, "2026-01-01", "2026-12-31");
@@ -253,6 +254,37 @@ namespace RentaRa.Tests
         }
 
         [Fact]
+        public void OkRefusesPayingOutSalesWithANegativeRebateAndSavesAnOpenCellEdit()
+        {
+            Ui.Start();
+            Ui.Run(() =>
+            {
+                Sale("S1", "华星", "销售", "2026-03-01", "2", "1000");
+                Sale("S2", "华星", "退货", "2026-03-02", "2", "300");
+                Ui.Exec("update xs_sales set zkje='50' where htbh='S2'");
+                FrmCwPayment pay = AddSalePacts(0, 0, 1);
+                Assert.Equal("-50.00", Ui.Find<TextBox>(pay, "textHkje").Text);
+                Ui.Find<RadioButton>(pay, "radio支付").Checked = true;
+                Ui.Find<RadioButton>(pay, "radio银行转账").Checked = true;
+                int answered = Ui.Answered;
+                Ui.Answer();
+                Ui.Click(pay, "btnOk");
+                Assert.Equal(answered + 1, Ui.Answered);
+                Assert.Equal("0", Ui.Scalar("select count(*) from cw_payment"));
+
+                Ui.Find<RadioButton>(pay, "radio收入").Checked = true;
+                ListView list = Ui.Find<ListView>(pay, "listView");
+                list.Items[0].Selected = true;
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 150, 10, 0) });
+                Ui.Field<ToolStripMenuItem>(pay, "修改ToolStripMenuItem").PerformClick();
+                Ui.Find<TextBox>(pay, "textBox1").Text = "900";
+                Ui.Click(pay, "btnOk");
+                Assert.Equal("600.00|S1,900_0", Ui.Scalar("select sfje||'|'||substr(htxx,1,8) from cw_payment"));
+            });
+        }
+
+        [Fact]
         public void ContractInfoRepairRecordAndPriceChartAreShown()
         {
             Ui.Start();
@@ -271,6 +303,12 @@ namespace RentaRa.Tests
                 Ui.ListMenu(0, "合同信息");
                 FrmViewSalePact pact = Ui.Open<FrmViewSalePact>();
                 Assert.Equal("30天", Ui.Find<TextBox>(pact, "textJhqx").Text);
+                Assert.Equal(2, Ui.Find<DataGridView>(pact, "dataGridView").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                pact.Dispose();
+                Ui.Exec("update xs_sales set htrq=null");
+                pact = new FrmViewSalePact("S1");
+                pact.Show();
+                Assert.True(Ui.Find<RadioButton>(pact, "radio中性").Checked);
                 Assert.Equal(2, Ui.Find<DataGridView>(pact, "dataGridView").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
                 pact.Dispose();
 

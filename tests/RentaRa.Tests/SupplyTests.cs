@@ -42,6 +42,7 @@ namespace RentaRa.Tests
                 {
                     Ui.Set(form, "textKhxx", "华星");
                     Ui.Find<ComboBox>(form, "combYgxm").SelectedValue = "admin";
+                    Assert.Empty(Ui.Find<ComboBox>(form, "combCity").Items);
                     Ui.Find<ComboBox>(form, "combZone").SelectedIndex = 10;
                     Ui.Find<ComboBox>(form, "combCity").SelectedIndex = 0;
                     Ui.Find<RadioButton>(form, "radio已成交").Checked = true;
