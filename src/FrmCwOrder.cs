@@ -82,7 +82,7 @@ namespace RentaRa
                     MessageBox.Show(this, "货物编号[" + line[m_Goods + "bh"].ToString() + "]匹配错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return false;
                 }
-                double sl = Convert.ToDouble("0" + line[m_Goods + "sl"].ToString());
+                double sl = Convert.ToDouble(line[m_Goods + "sl"].ToString().PadLeft(1, '0'));
                 double dj = Convert.ToDouble("0" + match[m_Price].ToString());
                 hjje += sl * dj;
                 sqls.Add("insert into cw_ordersmx(cwdh,ddbh,spbh,spmc,spxh,spdw,spsl,spdj,spje) values(@cwdh,@ddbh,@spbh,@spmc,@spxh,@spdw,@spsl,@spdj,@spje)");

@@ -400,6 +400,10 @@ namespace RentaRa.Controls
                     {
                         this.listView.Columns[5].Width = 0;
                     }
+                    else if (columnHeader6.Width == 0)
+                    {
+                        columnHeader6.Width = 80;
+                    }
                     listView.EndUpdate();
                     // The count is of the listed vouchers, so revoked ones are left out. Totals
                     // are shown with two decimals.

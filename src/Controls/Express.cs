@@ -344,9 +344,10 @@ namespace RentaRa.Controls
                 strMsg = kdapi.OrderCancelByJson(rw["code"].ToString(), orderCode, rw["kddh"].ToString(),"","");
 
                 JObject jobject = JsonConvert.DeserializeObject<JObject>(strMsg);
-                if (jobject != null)
+                if (jobject == null || !(bool)jobject["Success"])
                 {
-                    bool success = (bool)jobject["Success"];
+                    MessageBox.Show(this, "撤销快递失败：" + (jobject == null ? strMsg : (string)jobject["Reason"]), "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    return;
                 }
 
                 ArrayList AryCmd = new ArrayList();                 

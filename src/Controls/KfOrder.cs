@@ -189,7 +189,8 @@ namespace RentaRa.Controls
                         listView.Items.Add(item);
                     }
                     // When every row is an issue or a return, column 6 is collapsed to zero width.
-                    // When none is, column 7 is collapsed.
+                    // When none is, column 7 is collapsed. A reload that has such rows again
+                    // gives a collapsed column its width back.
                     if (scount == 0)
                     {
                         if (listView.Columns.Contains(columnHeader7))
@@ -197,12 +198,20 @@ namespace RentaRa.Controls
                             listView.Columns[6].Width = 0; //隐藏销售列
                         }
                     }
+                    else if (columnHeader7.Width == 0)
+                    {
+                        columnHeader7.Width = 100;
+                    }
                     if (pcount == 0)
                     {
                         if (listView.Columns.Contains(columnHeader8))
                         {
                             listView.Columns[7].Width = 0; //隐藏成本列
                         }
+                    }
+                    else if (columnHeader8.Width == 0)
+                    {
+                        columnHeader8.Width = 100;
                     }
 
                     listView.EndUpdate();
@@ -470,10 +479,11 @@ namespace RentaRa.Controls
                                         row1["gddw"].ToString() == row2["gddw"].ToString())
                                     {
                                         // Shipped quantity fhsl is reduced by this record's
-                                        // quantity gdsl. The "0" prefix makes an empty value read
-                                        // as zero, so fhsl "12" and gdsl "5" become "012" and
-                                        // "05", which gives 7.
-                                        sql = "update kf_salesmx set fhsl='" + (Convert.ToInt32("0" + row2["fhsl"]) - Convert.ToInt32("0" + row1["gdsl"])).ToString() +
+                                        // quantity gdsl, and kept in the contract line for a later
+                                        // line of the same goods. PadLeft makes an empty value read
+                                        // as zero and leaves "-3" as it is, so fhsl "12" and gdsl
+                                        // "5" give 7.
+                                        sql = "update kf_salesmx set fhsl='" + (row2["fhsl"] = Convert.ToInt32(row2["fhsl"].ToString().PadLeft(1, '0')) - Convert.ToInt32(row1["gdsl"].ToString().PadLeft(1, '0'))).ToString() +
                                             "' where htbh='" + SqlValue(row2["htbh"]) +
                                             "' and gdbh='" + SqlValue(row2["gdbh"]) +
                                             "' and gdmc='" + SqlValue(row2["gdmc"]) +
@@ -494,6 +504,16 @@ namespace RentaRa.Controls
                                 }
                             }
                         }
+                        else
+                        {
+                            MessageBox.Show(this, "数据库操作失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show(this, "数据库操作失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
 
@@ -585,23 +605,24 @@ namespace RentaRa.Controls
                                     // receipt (采购入库) and material return (库房退料) add to stock;
                                     // purchase return (采购退货) and material issue (库房领料) subtract
                                     // from it. Each new stock value is computed from the kf_goods
-                                    // snapshot read above and written as an absolute number.
+                                    // snapshot read above, kept there for a later line of the same
+                                    // goods, and written as an absolute number.
                                     if (row["jllx"].ToString() == "采购入库")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" + 
-                                            (Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                     }
                                     else if (row["jllx"].ToString() == "采购退货")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" + 
-                                            (Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                     }
                                     else if (row["jllx"].ToString() == "库房领料")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" +
-                                            (Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                         // The cost adds quantity times unit price, and an empty
                                         // price counts as zero. For example, 3 units at "12.5" add
@@ -611,7 +632,7 @@ namespace RentaRa.Controls
                                     else if (row["jllx"].ToString() == "库房退料")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" +
-                                            (Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                         sumje = sumje + Convert.ToInt32(row1["gdsl"]) * Convert.ToDouble("0" + row2["gddj"]);
                                     }
@@ -705,25 +726,25 @@ namespace RentaRa.Controls
                                     if (row["jllx"].ToString() == "采购入库")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" + 
-                                            (Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                     }
                                     else if (row["jllx"].ToString() == "采购退货")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" + 
-                                            (Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                     }
                                     else if (row["jllx"].ToString() == "库房领料")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" +
-                                            (Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) + Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                     }
                                     else if (row["jllx"].ToString() == "库房退料")
                                     {
                                         tranSql.Add("update kf_goods set gdsl=" +
-                                            (Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
+                                            (row2["gdsl"] = Convert.ToInt32(row2["gdsl"]) - Convert.ToInt32(row1["gdsl"])) +
                                             " where gdbh='" + SqlValue(row1["gdbh"]) + "'");
                                     }
 
@@ -786,6 +807,7 @@ namespace RentaRa.Controls
             printDialog.AllowSomePages = false;
 
             printDocument.OriginAtMargins = false;
+            printDocument.PrintPage -= new PrintPageEventHandler(printDocument_PrintPage);
             printDocument.PrintPage += new PrintPageEventHandler(printDocument_PrintPage);
 
             //设置为A4打印方式

@@ -428,6 +428,12 @@ namespace RentaRa {
 
         public int Compare(object x, object y)
         {
+            // Two numbers, such as quantities, compare by value.
+            double a, b;
+            if (double.TryParse(((ListViewItem)x).SubItems[col].Text, out a) && double.TryParse(((ListViewItem)y).SubItems[col].Text, out b))
+            {
+                return sort ? a.CompareTo(b) : b.CompareTo(a);
+            }
             if (sort)
             {
                 return string.Compare(((ListViewItem)x).SubItems[col].Text, ((ListViewItem)y).SubItems[col].Text);

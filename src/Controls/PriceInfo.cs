@@ -39,8 +39,9 @@ namespace RentaRa.Controls
                 List<string> listPrice = new List<string>();
 
                 // Each pass consumes two fields, and the break at index 19 caps the chart at 10
-                // points, e.g. 30 fields still plot only the first 10 pairs.
-                for (int i = 0; i < aryFlg.Length; i++)
+                // points, e.g. 30 fields still plot only the first 10 pairs. A last date with no
+                // price after it is left out.
+                for (int i = 0; i + 1 < aryFlg.Length; i++)
                 {
                     listDate.Add(aryFlg[i].Substring(0, 8));
 

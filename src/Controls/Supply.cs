@@ -198,6 +198,10 @@ namespace RentaRa.Controls
                     {
                         listView.Columns[8].Width = 0;
                     }
+                    else if (columnHeader9.Width == 0)
+                    {
+                        columnHeader9.Width = 100;
+                    }
                     listView.EndUpdate();
                     labelInfo.Text = "供应商信息：共" + listView.Items.Count + "条记录";
                     // The saved selection is applied only when it falls inside the new row count,

@@ -379,10 +379,15 @@ namespace RentaRa.Controls
                     }
 
                     // The finance-number column is given width 0 when the list holds no shipping
-                    // or return documents, since only those carry a finance number.
+                    // or return documents, since only those carry a finance number, and gets its
+                    // width back when a reload holds some.
                     if ((fhdCnt == 0) && this.listView.Columns.Contains(this.columnHeader6))
                     {
                         this.listView.Columns[5].Width = 0;
+                    }
+                    else if (this.columnHeader6.Width == 0)
+                    {
+                        this.columnHeader6.Width = 100;
                     }
 
                     this.listView.EndUpdate();
@@ -703,11 +708,12 @@ namespace RentaRa.Controls
                                         (dataRow2["spxh"].ToString() == dataRow3["spxh"].ToString()) &&
                                         (dataRow2["spdw"].ToString() == dataRow3["spdw"].ToString()))
                                     {
-                                        // Reverses this document's quantity on the contract line.
-                                        // Prefixing "0" makes an empty value parse as 0. For
-                                        // example, fhsl 10 and spsl 3 write 7.
+                                        // Reverses this document's quantity on the contract line,
+                                        // which keeps the new value for a later line of the same
+                                        // goods. PadLeft makes an empty value parse as 0 and leaves
+                                        // "-3" as it is. For example, fhsl 10 and spsl 3 write 7.
                                         sql = "update xs_salesmx set fhsl='" +
-                                            ((Convert.ToInt32("0" + dataRow3["fhsl"]) - Convert.ToInt32("0" + dataRow2["spsl"]))) +
+                                            ((dataRow3["fhsl"] = Convert.ToInt32(dataRow3["fhsl"].ToString().PadLeft(1, '0')) - Convert.ToInt32(dataRow2["spsl"].ToString().PadLeft(1, '0')))) +
                                             "' where htbh='" + SqlText(dataRow3["htbh"].ToString()) +
                                             "' and spbh='" + SqlText(dataRow3["spbh"].ToString()) +
                                             "' and spmc='" + SqlText(dataRow3["spmc"].ToString()) +
@@ -728,6 +734,16 @@ namespace RentaRa.Controls
                                 }
                             }
                         }
+                        else
+                        {
+                            MessageBox.Show(this, "数据库操作失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show(this, "数据库操作失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
 

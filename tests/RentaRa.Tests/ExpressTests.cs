@@ -88,6 +88,14 @@ namespace RentaRa.Tests
             {
                 Companies();
                 Slip("顺丰");
+                Ui.Exec("update oa_exphistory set kddh='SF999'");
+                Ui.Menu("快递记录");
+                Ui.Answer(DialogResult.Yes);
+                Ui.Answer();
+                Ui.ListMenu(0, "撤销快递");
+                Assert.Equal("2", Ui.Scalar("select flg from oa_exphistory"));
+
+                Ui.Exec("update oa_exphistory set kddh='SF100000001'");
                 Ui.Menu("快递记录");
                 Ui.Answer(DialogResult.Yes);
                 Ui.ListMenu(0, "撤销快递");

@@ -94,12 +94,25 @@ namespace RentaRa.Tests
                 Shipped();
                 Ui.Exec("insert into cw_orders(cwdh,ddbh,jllx,hjje) values(7,'D1','','80.00')");
                 Ui.Exec("insert into cw_ordersmx(cwdh,ddbh,spbh) values(7,'D1','GD01')");
+                Ui.Exec("insert into xs_ordersmx(ddbh,spbh,spmc,spxh,spdw,spsl) values('D1','GD01','电源','P1','台','1')");
+                Document("D2", "退货单", "华星", Today + " 10:00:00");
+                Ui.Exec("insert into xs_ordersmx(ddbh,spbh,spmc,spxh,spdw,spsl) values('D2','GD02','线缆','C2','根','-10')");
                 Search("");
+                Ui.Exec("alter table xs_salesmx rename to xs_salesmx_gone");
+                Ui.Answer(DialogResult.Yes);
+                Ui.Answer();
+                Ui.ListMenu(0, "撤销单据");
+                Assert.Equal("2|4|1|1", Ui.Scalar("select (select count(*) from xs_orders)||'|'||(select count(*) from xs_ordersmx)||'|'||(select count(*) from cw_orders)||'|'||(select count(*) from cw_ordersmx)"));
+                Ui.Exec("alter table xs_salesmx_gone rename to xs_salesmx");
+
                 Ui.Answer(DialogResult.Yes);
                 Ui.ListMenu(0, "撤销单据");
-                Assert.Equal("6|40", Ui.Scalar("select group_concat(fhsl,'|') from xs_salesmx where htbh='S1'"));
+                Assert.Equal("5|40", Ui.Scalar("select group_concat(fhsl,'|') from xs_salesmx where htbh='S1'"));
                 Assert.Equal("2", Ui.Scalar("select flg from xs_sales where htbh='S1'"));
-                Assert.Equal("0|0|0|0", Ui.Scalar("select (select count(*) from xs_orders)||'|'||(select count(*) from xs_ordersmx)||'|'||(select count(*) from cw_orders)||'|'||(select count(*) from cw_ordersmx)"));
+                Assert.Equal("1|1|0|0", Ui.Scalar("select (select count(*) from xs_orders)||'|'||(select count(*) from xs_ordersmx)||'|'||(select count(*) from cw_orders)||'|'||(select count(*) from cw_ordersmx)"));
+                Ui.Answer(DialogResult.Yes);
+                Ui.ListMenu(0, "撤销单据");
+                Assert.Equal("5|50", Ui.Scalar("select group_concat(fhsl,'|') from xs_salesmx where htbh='S1'"));
                 Assert.Equal(0, Ui.MainList().Items.Count);
             });
         }
@@ -135,13 +148,18 @@ namespace RentaRa.Tests
             Ui.Run(() =>
             {
                 Shipped();
+                Document("D2", "退货单", "华星", Today + " 10:00:00");
+                Ui.Exec("insert into xs_ordersmx(ddbh,spbh,spmc,spxh,spdw,spsl) values('D2','GD02','线缆','C2','根','-10')");
                 Search("");
+                Ui.ListMenu(1, "打印财务单据");
+                Assert.Equal("-30.00", Ui.Scalar("select hjje from cw_orders where ddbh='D2'"));
+                Ui.Open<FrmCwdOrder>().Dispose();
                 Ui.ListMenu(0, "打印财务单据");
                 Assert.Equal("80.00", Ui.Scalar("select hjje from cw_orders where ddbh='D1'"));
                 Ui.Open<FrmCwdOrder>().Dispose();
                 Ui.ListMenu(0, "查看财务单据");
                 Assert.Equal("CwOrder", Ui.MainList().Parent.Name);
-                Assert.Equal(new[] { "1" }, Ui.MainList().Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "2" }, Ui.MainList().Items.Cast<ListViewItem>().Select(i => i.Text));
             });
         }
     }

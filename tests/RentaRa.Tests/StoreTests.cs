@@ -23,6 +23,12 @@ namespace RentaRa.Tests
             Ui.Menu("库房记录");
         }
 
+        /// <summary>A second line of GD01 in R1, 5 more.</summary>
+        static void AnotherLine()
+        {
+            Ui.Exec("insert into kf_ordersmx(ddbh,jllx,khbh,khmc,gdbh,gdmc,gdxh,gddw,gdsl,gdxx,xdxm,dtime,flg) values('R1','采购入库','0001','五金','GD01','电源','P1','个','5','','admin','2026-03-02 10:00:00','0')");
+        }
+
         static string Stock()
         {
             return Ui.Scalar("select group_concat(gdsl,'|') from (select gdsl from kf_goods order by gdbh)");
@@ -35,9 +41,10 @@ namespace RentaRa.Tests
             Ui.Run(() =>
             {
                 Received();
+                AnotherLine();
                 Ui.Answer(DialogResult.Yes);
                 Ui.ListMenu(0, "审核锁定记录");
-                Assert.Equal("120|15", Stock());
+                Assert.Equal("125|15", Stock());
                 Assert.Equal("1|1", Ui.Scalar("select (select flg from kf_orders)||'|'||(select group_concat(distinct flg) from kf_ordersmx)"));
                 Ui.Answer(DialogResult.Yes);
                 Ui.ListMenu(0, "解除锁定状态");
@@ -53,9 +60,18 @@ namespace RentaRa.Tests
             Ui.Run(() =>
             {
                 Received();
+                AnotherLine();
+                Ui.Exec("update kf_salesmx set fhsl='-1' where gdbh='GD02'");
+                Ui.Exec("alter table kf_salesmx rename to kf_salesmx_gone");
+                Ui.Answer(DialogResult.Yes);
+                Ui.Answer();
+                Ui.ListMenu(0, "撤销记录");
+                Assert.Equal("1|3", Ui.Scalar("select (select count(*) from kf_orders)||'|'||(select count(*) from kf_ordersmx)"));
+                Ui.Exec("alter table kf_salesmx_gone rename to kf_salesmx");
+
                 Ui.Answer(DialogResult.Yes);
                 Ui.ListMenu(0, "撤销记录");
-                Assert.Equal("10|0", Ui.Scalar("select group_concat(fhsl,'|') from (select fhsl from kf_salesmx order by gdbh)"));
+                Assert.Equal("5|-11", Ui.Scalar("select group_concat(fhsl,'|') from (select fhsl from kf_salesmx order by gdbh)"));
                 Assert.Equal("2", Ui.Scalar("select flg from kf_sales"));
                 Assert.Equal("0|0", Ui.Scalar("select (select count(*) from kf_orders)||'|'||(select count(*) from kf_ordersmx)"));
                 Assert.Equal("100|5", Stock());
