@@ -26,9 +26,9 @@ namespace RentaRa
         /// </summary>
         private static void DataBackup()
         {
-            // The name of the database to back up is read from system setting 1400.
-            string dbname = DataBase.ExecScalar("select cssz from oa_sys where csbh='1400'");
-            if (DataBase.BackUpDataBase(dbname))
+            // The backup file is read from system setting 1400.
+            string filename = DataBase.ExecScalar("select cssz from oa_sys where csbh='1400'");
+            if (DataBase.BackUpDataBase(filename))
             {
                 MessageBox.Show("数据库备份成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -44,9 +44,9 @@ namespace RentaRa
         {
             // Backup runs on a background thread so the UI stays responsive; being background, it
             // is cut off if the app exits first.
-            Thread obj = new Thread(new ThreadStart(DataBackup));
-            obj.IsBackground = true;
-            obj.Start();
+            Thread thread = new Thread(new ThreadStart(DataBackup));
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         /// <summary>
@@ -178,9 +178,9 @@ namespace RentaRa
         {
             // Settlement runs off the UI thread for the same reason and also ends with the
             // process.
-            Thread obj = new Thread(new ThreadStart(SettleMent));
-            obj.IsBackground = true;
-            obj.Start();
+            Thread thread = new Thread(new ThreadStart(SettleMent));
+            thread.IsBackground = true;
+            thread.Start();
         }
     }
 }    

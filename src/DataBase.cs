@@ -141,7 +141,7 @@ namespace RentaRa
             }
         }
 
-        //写入文件流 按竞争对手编号
+        //写入文件流 按供应商编号
         public static bool ExecMemoData0(string khbh, byte[] fs)
         {
             using (SqlConnection conn = new SqlConnection(GetConnStr()))

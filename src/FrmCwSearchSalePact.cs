@@ -107,17 +107,17 @@ namespace RentaRa
                 {
                     double htzje = Convert.ToDouble(row["htje"].ToString());        //合同总价  
                     // A contract is kept only if it has shipped. If htje is above 0, it must also
-                    // be under-shipped. With htje 1000, fhzje 600 keeps it and fhzje 1000 drops
+                    // be under-paid. With htje 1000, skzje 600 keeps it and skzje 1000 drops
                     // it. Contracts with htje at or below 0 are kept unless htlx is 改装 or 维修.
-                    double fhzje = App.CountHjje(row["htbh"].ToString(), 1);        //发货总价
+                    double skzje = App.CountHjje(row["htbh"].ToString(), 1);        //收款总价
                     //判断是否已发货
                     if (IsSendGoods(row["htbh"].ToString()))
                     {
                         //合同总价大于0的
                         if (htzje > 0)
                         {
-                            //发货总价大于或等于合同总价，不算在待结算范围内
-                            if (fhzje >= htzje)
+                            //收款总价大于或等于合同总价，不算在待结算范围内
+                            if (skzje >= htzje)
                             {
                                 continue;
                             }

@@ -69,9 +69,9 @@ namespace RentaRa
             }
             m_StringBuilder.Append("order by dtime");
             App.m_MainForm.ClearAllControls();
-            ViewInfo viewInfo1 = new ViewInfo("XsOrder", m_StringBuilder.ToString());
-            App.m_MainForm.AddMainControl(viewInfo1);
-            App.m_MainForm.AddViewInfo(viewInfo1);
+            ViewInfo viewInfo = new ViewInfo("XsOrder", m_StringBuilder.ToString());
+            App.m_MainForm.AddMainControl(viewInfo);
+            App.m_MainForm.AddViewInfo(viewInfo);
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }

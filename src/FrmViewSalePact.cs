@@ -113,8 +113,8 @@ namespace RentaRa
                             bShowChrq = true;
                         }
                     }
-                    // Column 9 is 出厂日期. With no lines, or no dated lines, it stays hidden.
-                    dataGridView.Columns[9].Visible = bShowChrq;
+                    // With no lines, or no dated lines, 出厂日期 stays hidden.
+                    出厂日期.Visible = bShowChrq;
                     // Drops the default highlight on the first row.
                     dataGridView.ClearSelection();
                 }

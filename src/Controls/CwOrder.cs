@@ -398,7 +398,7 @@ namespace RentaRa.Controls
                     }
                     if(m==0 && this.listView.Columns.Contains(columnHeader6))
                     {
-                        this.listView.Columns[5].Width = 0;
+                        this.columnHeader6.Width = 0;
                     }
                     else if (columnHeader6.Width == 0)
                     {

@@ -285,8 +285,8 @@ namespace RentaRa.Controls
 			{
 				// Rows are matched by name, so every row with that name is deleted. Single quotes
 				// are doubled to stay inside the SQL literal.
-				string select = "delete from oa_express where kdgs='" + dataRow["kdgs"].ToString().Replace("'", "''") + "'";
-				if (DataBase.ExecNonQuery(select))
+				string strsql = "delete from oa_express where kdgs='" + dataRow["kdgs"].ToString().Replace("'", "''") + "'";
+				if (DataBase.ExecNonQuery(strsql))
 				{
 					this.LoadDataToListView();
 					return;

@@ -124,8 +124,8 @@ namespace RentaRa.Controls
                     listView.BeginUpdate();
                     listView.Items.Clear();
 
-                    int scount=0; //标记销售数量
-                    int pcount=0; //标记采购数量
+                    int cwdhCount=0; //标记财务单号列数量
+                    int costCount=0; //标记成本列数量
 
                     foreach (DataRow row in m_Table.Rows)
                     {
@@ -169,17 +169,17 @@ namespace RentaRa.Controls
                             else
                                 item.SubItems.Add("");
 
-                            ++pcount; //成本列数量加1
+                            ++costCount; //成本列数量加1
                         }
                         else if (row["jllx"].ToString() == "库房领料")
                         {
                             item.SubItems.Add(row["hjje"].ToString());
-                            ++pcount; //成本列数量加1
+                            ++costCount; //成本列数量加1
                         }
                         else
                         {
                             item.SubItems.Add("");
-                            ++scount; //销售列数量加1
+                            ++cwdhCount; //财务单号列数量加1
                         }
 
                         item.SubItems.Add(row["ygxm"].ToString());
@@ -188,25 +188,25 @@ namespace RentaRa.Controls
 
                         listView.Items.Add(item);
                     }
-                    // When every row is an issue or a return, column 6 is collapsed to zero width.
-                    // When none is, column 7 is collapsed. A reload that has such rows again
+                    // When every row is an issue or a return, 财务单号 is collapsed to zero width.
+                    // When none is, 成本金额 is collapsed. A reload that has such rows again
                     // gives a collapsed column its width back.
-                    if (scount == 0)
+                    if (cwdhCount == 0)
                     {
                         if (listView.Columns.Contains(columnHeader7))
                         {
-                            listView.Columns[6].Width = 0; //隐藏销售列
+                            columnHeader7.Width = 0; //隐藏财务单号列
                         }
                     }
                     else if (columnHeader7.Width == 0)
                     {
                         columnHeader7.Width = 100;
                     }
-                    if (pcount == 0)
+                    if (costCount == 0)
                     {
                         if (listView.Columns.Contains(columnHeader8))
                         {
-                            listView.Columns[7].Width = 0; //隐藏成本列
+                            columnHeader8.Width = 0; //隐藏成本列
                         }
                     }
                     else if (columnHeader8.Width == 0)

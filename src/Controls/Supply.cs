@@ -60,8 +60,8 @@ namespace RentaRa.Controls
             Control.CheckForIllegalCrossThreadCalls = false;
             // SupplyEx, the list of all suppliers, is this control under its own name.
             this.Name = GetType().Name;
-            // InitializeComponent must run first because it sets Name to "Supply". If the names
-            // differ, m_ViewInfo stays null and LoadDataToListView does nothing.
+            // InitializeComponent sets Name to "Supply", so the line above must follow it. If the
+            // names differ, m_ViewInfo stays null and LoadDataToListView does nothing.
             if (this.Name == viewinfo.CtrlName)
             {
                 m_ViewInfo = viewinfo;
@@ -186,7 +186,7 @@ namespace RentaRa.Controls
                             item.SubItems.Add(dr["ygxm"].ToString());
                             item.SubItems.Add(dr["zhrq"].ToString());
                             // n counts listed rows that have a trade date. If it stays 0, the date
-                            // column (index 8) is collapsed to width 0.
+                            // column is collapsed to width 0.
                             if (dr["zhrq"].ToString() != "")
                             {
                                 n++;
@@ -196,7 +196,7 @@ namespace RentaRa.Controls
                     }
                     if (n == 0 && listView.Columns.Contains(columnHeader9))
                     {
-                        listView.Columns[8].Width = 0;
+                        columnHeader9.Width = 0;
                     }
                     else if (columnHeader9.Width == 0)
                     {

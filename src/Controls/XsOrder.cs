@@ -383,7 +383,7 @@ namespace RentaRa.Controls
                     // width back when a reload holds some.
                     if ((fhdCnt == 0) && this.listView.Columns.Contains(this.columnHeader6))
                     {
-                        this.listView.Columns[5].Width = 0;
+                        this.columnHeader6.Width = 0;
                     }
                     else if (this.columnHeader6.Width == 0)
                     {
@@ -687,38 +687,38 @@ namespace RentaRa.Controls
                     }
 
                     string sql = "select * from xs_ordersmx where ddbh='" + SqlText(dataRow["ddbh"].ToString()) + "'";
-                    DataTable dataTable1 = DataBase.GetDataTable(sql, "xs_ordersmx");
-                    if (dataTable1 != null)
+                    DataTable table1 = DataBase.GetDataTable(sql, "xs_ordersmx");
+                    if (table1 != null)
                     {
                         sql = "select * from xs_salesmx where htbh='" + SqlText(dataRow["htbh"].ToString()) + "'";
-                        DataTable dataTable2 = DataBase.GetDataTable(sql, "xs_salesmx");
-                        if (dataTable2 != null)
+                        DataTable table2 = DataBase.GetDataTable(sql, "xs_salesmx");
+                        if (table2 != null)
                         {
-                            foreach (DataRow dataRow2 in dataTable1.Rows)
+                            foreach (DataRow row1 in table1.Rows)
                             {
                                 bool match = false;
 
-                                foreach (DataRow dataRow3 in dataTable2.Rows)
+                                foreach (DataRow row2 in table2.Rows)
                                 {
                                     // Order lines and contract lines are matched on all four of
                                     // spbh, spmc, spxh and spdw. Only the first matching contract
                                     // line is adjusted, because of the break below.
-                                    if ((dataRow2["spbh"].ToString() == dataRow3["spbh"].ToString()) &&
-                                        (dataRow2["spmc"].ToString() == dataRow3["spmc"].ToString()) &&
-                                        (dataRow2["spxh"].ToString() == dataRow3["spxh"].ToString()) &&
-                                        (dataRow2["spdw"].ToString() == dataRow3["spdw"].ToString()))
+                                    if ((row1["spbh"].ToString() == row2["spbh"].ToString()) &&
+                                        (row1["spmc"].ToString() == row2["spmc"].ToString()) &&
+                                        (row1["spxh"].ToString() == row2["spxh"].ToString()) &&
+                                        (row1["spdw"].ToString() == row2["spdw"].ToString()))
                                     {
                                         // Reverses this document's quantity on the contract line,
                                         // which keeps the new value for a later line of the same
                                         // goods. PadLeft makes an empty value parse as 0 and leaves
                                         // "-3" as it is. For example, fhsl 10 and spsl 3 write 7.
                                         sql = "update xs_salesmx set fhsl='" +
-                                            ((dataRow3["fhsl"] = Convert.ToInt32(dataRow3["fhsl"].ToString().PadLeft(1, '0')) - Convert.ToInt32(dataRow2["spsl"].ToString().PadLeft(1, '0')))) +
-                                            "' where htbh='" + SqlText(dataRow3["htbh"].ToString()) +
-                                            "' and spbh='" + SqlText(dataRow3["spbh"].ToString()) +
-                                            "' and spmc='" + SqlText(dataRow3["spmc"].ToString()) +
-                                            "' and spxh='" + SqlText(dataRow3["spxh"].ToString()) +
-                                            "' and spdw='" + SqlText(dataRow3["spdw"].ToString()) + "'";
+                                            ((row2["fhsl"] = Convert.ToInt32(row2["fhsl"].ToString().PadLeft(1, '0')) - Convert.ToInt32(row1["spsl"].ToString().PadLeft(1, '0')))) +
+                                            "' where htbh='" + SqlText(row2["htbh"].ToString()) +
+                                            "' and spbh='" + SqlText(row2["spbh"].ToString()) +
+                                            "' and spmc='" + SqlText(row2["spmc"].ToString()) +
+                                            "' and spxh='" + SqlText(row2["spxh"].ToString()) +
+                                            "' and spdw='" + SqlText(row2["spdw"].ToString()) + "'";
                                         list.Add(sql);
                                         match = true;
                                         break;
@@ -729,7 +729,7 @@ namespace RentaRa.Controls
                                 // executed, since the statements in list only run further down.
                                 if (match == false)
                                 {
-                                    MessageBox.Show(this, "商品编号[" + dataRow2["spbh"].ToString() + "]匹配错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    MessageBox.Show(this, "商品编号[" + row1["spbh"].ToString() + "]匹配错误", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
                                 }
                             }
