@@ -384,8 +384,8 @@ namespace RentaRa
         {
             if (table != null)
             {
-                DataTable temp = new DataTable();        //此段用于分页，将主表的数据拆分
-                temp = table.Clone();						//克隆主表数据表结构
+                //此段用于分页，将主表的数据拆分
+                DataTable temp = table.Clone();						//克隆主表数据表结构
                 int rowbegin = pageSize * (pageIndex - 1);
                 int rowend = pageSize * pageIndex - 1;
                 for (int i = rowbegin; i <= rowend; i++)

@@ -332,8 +332,7 @@ namespace RentaRa
 
                 if (_Point.X > _width1 && _Point.X < _width2)
                 {
-                    Rectangle rect = Rectangle.Empty;
-                    rect = listView.SelectedItems[0].SubItems[1].Bounds;
+                    Rectangle rect = listView.SelectedItems[0].SubItems[1].Bounds;
                     // SubItem bounds are relative to the list view, but textBox1 and textBox2 are
                     // children of the form, so the list's Left and Top are added. The +2 and +4
                     // shift the box onto the cell.
@@ -348,8 +347,7 @@ namespace RentaRa
                 }
                 else if (_Point.X > _width2 && _Point.X < _width3)
                 {
-                    Rectangle rect = Rectangle.Empty;
-                    rect = listView.SelectedItems[0].SubItems[2].Bounds;
+                    Rectangle rect = listView.SelectedItems[0].SubItems[2].Bounds;
                     rect.X += listView.Left + 2;
                     rect.Y += listView.Top + 4;
                     rect.Width = listView.Columns[2].Width;

@@ -78,13 +78,13 @@ namespace RentaRa {
 
         private void textGdbh_KeyPress(object sender, KeyPressEventArgs e) {
 
-            // Lets through digits and ASCII letters, plus backspace (8), '_' and '-'.
+            // Lets through digits and ASCII letters, plus backspace, '_' and '-'.
             e.Handled = !(
                             (e.KeyChar >= '0' && e.KeyChar <= '9') ||
                             (e.KeyChar >= 'A' && e.KeyChar <= 'Z') ||
                             (e.KeyChar >= 'a' && e.KeyChar <= 'z')
                          );
-            if (e.KeyChar == 8 || e.KeyChar == '_' || e.KeyChar == '-') {
+            if (e.KeyChar == (char)Keys.Back || e.KeyChar == '_' || e.KeyChar == '-') {
                 e.Handled = false;
             }
         }
@@ -93,7 +93,7 @@ namespace RentaRa {
 
             // Only digits and backspace get through.
             e.Handled = !((e.KeyChar >= '0' && e.KeyChar <= '9'));
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 e.Handled = false;
             }
         }

@@ -58,7 +58,7 @@ namespace RentaRa
         {
             //屏蔽非法按键
             e.Handled = e.KeyChar < '0' || e.KeyChar > '8';
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }

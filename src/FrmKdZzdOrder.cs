@@ -19,7 +19,7 @@ namespace RentaRa
         public bool m_Edit = false;
         private static readonly string[] Names = { "寄件人", "寄件公司", "寄件电话", "寄件地址", "收件人", "收件公司", "收件电话", "收件地址", "备注信息" };
         private string m_Kdgs;
-        private Label[] m_Labels = new Label[9];
+        private Label[] m_Labels = new Label[Names.Length];
         private Point m_Drag;
         private Panel panelSlip;
         private Panel panelDwn;

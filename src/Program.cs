@@ -28,11 +28,9 @@ namespace RentaRa
                 FrmSplash.Instance.ShowSplashScreen();
                 FrmSplash.Instance.TopMost = true;
                 //添加域资源加载事件委托
-                AppDomain CurrentDomain = AppDomain.CurrentDomain;
                 // Subscribed after the splash is shown so each assembly loaded while building
                 // MainForm updates its text.
-                CurrentDomain.AssemblyLoad += new
-                AssemblyLoadEventHandler(AsmLoadHandler);
+                AppDomain.CurrentDomain.AssemblyLoad += new AssemblyLoadEventHandler(AsmLoadHandler);
                 FrmSplash.Instance.SetInfo = "正在加载配置资源 ...";
                 // MainForm is stored in App before Run so other code can reach it through
                 // m_MainForm.

@@ -233,13 +233,11 @@ namespace RentaRa.Controls {
             List<DataRow> rows = new List<DataRow>();
             if (listView.CheckBoxes)
             {
-                DataRow row;
                 foreach (ListViewItem item in listView.Items)
                 {
-                    row = item.Tag as DataRow;
                     if (item.Checked == true)
                     {
-                        rows.Add(row);
+                        rows.Add(item.Tag as DataRow);
                         item.Checked = false;
                     }
                 }
@@ -273,7 +271,6 @@ namespace RentaRa.Controls {
 
         private void SetScrollPosition(int pos)
         {
-            int top;
             if (listView.Items.Count > 0)
             {
                 if (pos < 0 || pos >= listView.Items.Count)
@@ -282,7 +279,7 @@ namespace RentaRa.Controls {
                     return;
                 }
                 listView.EnsureVisible(pos);
-                for (top = 0; top < 10; top++) 
+                for (int i = 0; i < 10; i++)
                 {
                     if (listView.TopItem != null)
                     {
