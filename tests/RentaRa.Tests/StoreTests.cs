@@ -100,9 +100,9 @@ namespace RentaRa.Tests
                     string[] pdf = Directory.Exists(folder) ? Directory.GetFiles(folder).Except(before).ToArray() : new string[0];
                     if (pdf.Length == 1)
                     {
-                        Process text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf[0] + "\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
-                        page = text.StandardOutput.ReadToEnd();
-                        text.WaitForExit();
+                        Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf[0] + "\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
+                        page = pdftotext.StandardOutput.ReadToEnd();
+                        pdftotext.WaitForExit();
                     }
                     return page.Contains("制单人");
                 });

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace RentaRa.Tests
 {
-    public class SlipTests
+    public class MainListTests
     {
         static void Line(string ddbh, string jllx, string gdsl, string dtime)
         {
